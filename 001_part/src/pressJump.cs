@@ -1,0 +1,53 @@
+using UnityEngine;
+/// <summary>
+/// Tutorial step that pauses movement, allows jumping and waits until CharacterMovement reports
+/// jumping.
+/// </summary>
+[System.Serializable]
+public class pressJump : MonoBehaviour {
+    //checks if the player made the character jump
+    public GameObject mainTutorialObject;
+    public GameObject character;
+    public bool alive;
+    public string message;
+    public pressJump() {
+        this.message = "Tap the jump button to make the character jump";
+    }
+    public  void Start() {
+    }
+    public  void Update() {
+        if (this.alive && this.completed())
+        {
+            CharacterMovement script = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+            this.alive = false;
+            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+            mainTut.hideMessage();
+            mainTut.pauseGame(false);
+            Object.Destroy(this.gameObject);
+        }
+    }
+    public  void implement() {
+        this.alive = true;
+        this.pauseGame();
+        // Only the y component is zeroed, leaving x, z and w as they are. The result is no longer
+        // a unit quaternion unless y was already 0.
+        this.character.transform.rotation = new Quaternion(this.character.transform.rotation.x, 0, this.character.transform.rotation.z, this.character.transform.rotation.w);
+        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTut.changeMessage(this.message);
+        CharacterMovement characterS = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+        // Jumping is enabled here because earlier steps, such as holdGrind, turn it off.
+        characterS.setCanJump(true);
+    }
+    public  void pauseGame() {
+        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTut.pauseGame(true);
+    }
+    public  void OnCollisionEnter() {
+        this.implement();
+    }
+    public  bool completed() {
+        CharacterMovement jt = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+        // Completion reads CharacterMovement's jumping flag on the same character.
+        return jt.getJumping();
+    }
+}

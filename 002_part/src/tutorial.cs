@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class tutorial : MonoBehaviour {
+
+	/*
+	 * Crusin' To Empty Tutorial GUI Functionality
+	 * @description - GUI interface for displaying game tutorial.
+	 * */
+
+	public GUIStyle tutorialBGStyle;
+	public Texture2D tutorialBG;
+	
+
+	
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+	
+	void OnGUI () {
+	
+		displayBG();
+		showReturnBG();
+
+	}
+	
+	/// <summary>
+	/// Requires MainMenuGUI on the same object; its back button sets the main page again.
+	/// </summary>
+	void showReturnBG () {
+		MainMenuGUI mainMenuScript = GetComponent<MainMenuGUI> ();
+		mainMenuScript.displayBackButton ();
+	}
+	
+	void displayBG () {
+		tutorialBGStyle.normal.background = tutorialBG;
+		float buttonBGWidth = Screen.width;
+		float buttonBGHeight = Screen.height;
+		GUI.Label(new Rect(0, 0, buttonBGWidth, buttonBGHeight),
+		          string.Empty, tutorialBGStyle);
+	}
+
+}
