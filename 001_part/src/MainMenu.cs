@@ -95,6 +95,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public virtual void setMainMenuActive () {
 		activeMenuNum = 0;
+		((options) gameObject.GetComponent("options")).enabled = false;
 	}
 	
 	/// <summary>

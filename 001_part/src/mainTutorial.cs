@@ -30,9 +30,8 @@ public class mainTutorial : MonoBehaviour {
         PlatformMovement pm = (PlatformMovement)(this.mainScriptObject.GetComponent("PlatformMovement"));
         pm.setPause((Boolean)pause);
     }
-    /// <summary>
-    /// The message text stays on screen after this call.
-    /// </summary>
     public  void hideMessage() {
+        UnityEngine.UI.Text tex = (UnityEngine.UI.Text)(this.instruction.GetComponent("Text"));
+        tex.text = "";
     }
 }

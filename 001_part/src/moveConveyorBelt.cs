@@ -52,7 +52,7 @@ public class moveConveyorBelt : MonoBehaviour {
         Debug.Log("belt it");
 
         //create temp GO
-        GameObject[] newArr = null;
+        GameObject[] newArr = new GameObject[tiles.Length];
 
         //the one to move to end (off the far end of the line)
         //the value to change the targeted belt object's z value by
@@ -70,9 +70,7 @@ public class moveConveyorBelt : MonoBehaviour {
         //shift all tiles up one
         int i = 0;
         while (i < tiles.Length) {
-            // newArr is still null at this point, so the indexing throws whenever tiles is not
-            // empty.
-            newArr[0] = tiles[0];
+            newArr[i] = tiles[i];
             ++i;
         }
 

@@ -141,13 +141,15 @@ public class MainMenuGUI : MonoBehaviour {
 	
 	void setMainMenuActive () {
 		activeMenuNum = (int)activeMenu.mainMenuPage;
+		GetComponent<optionsGUI> ().enabled = false;
+		GetComponent<tutorialGUI> ().enabled = false;
 	}
 	
 	/// <summary>
 	/// Requires a tutorial component on the same object, otherwise GetComponent returns null here.
 	/// </summary>
 	void howToPlay () {
-		tutorial tutorialScript = GetComponent<tutorial> ();
+		tutorialGUI tutorialScript = GetComponent<tutorialGUI> ();
 		tutorialScript.enabled = true;
 		activeMenuNum = (int)activeMenu.tutorialPage;
 	}

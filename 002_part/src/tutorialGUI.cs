@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class tutorial : MonoBehaviour {
+public class tutorialGUI : MonoBehaviour {
 
 	/*
 	 * Crusin' To Empty Tutorial GUI Functionality
