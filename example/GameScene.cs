@@ -6,12 +6,8 @@ public static partial class Scenes
 	// each other up.
 	static void Game()
 	{
-		GameObject track = Make("Base", tag: "Base");
-		Make("Floor");
-		Make("MainCamera", 0, 3, -6, tag: "MainCamera").AddComponent<Camera>();
-		GameObject scripts = Make("Scripts", tag: "MainScriptController");
-		GameObject player = Player(scripts);
-		Scripts(scripts, player, track);
+		GameObject player, track;
+		GameObject scripts = PlayObjects(out player, out track);
 
 		Make("Destroyer", 0, 0, -10).AddComponent<Destroyer>().MainScriptHolder = scripts;
 		Make("Sky").AddComponent<RigidFreeze>().origPos = new Vector3(0, 10, 50);
@@ -39,8 +35,21 @@ public static partial class Scenes
 		Make("ScoreKeeper").AddComponent<scoreKeeper>();
 	}
 
+	// What the game and the tutorial share: the moving Base, the Floor, the camera, the player and the
+	// scripts object.
+	static GameObject PlayObjects(out GameObject player, out GameObject track)
+	{
+		track = Make("Base", tag: "Base");
+		Make("Floor");
+		Make("MainCamera", 0, 3, -6, tag: "MainCamera").AddComponent<Camera>();
+		GameObject scripts = Make("Scripts", tag: "MainScriptController");
+		player = Player();
+		Scripts(scripts, player, track);
+		return scripts;
+	}
+
 	// The player named Character: its skater and board, balance and movement.
-	static GameObject Player(GameObject scripts)
+	static GameObject Player()
 	{
 		GameObject player = Make("Character", 0, 0.5f, 0, tag: "Player");
 		player.AddComponent<Rigidbody>();

@@ -6,12 +6,8 @@ public static partial class Scenes
 	// along the track.
 	static void Tutorial()
 	{
-		GameObject track = Make("Base", tag: "Base");
-		Make("Floor");
-		Make("MainCamera", 0, 3, -6, tag: "MainCamera").AddComponent<Camera>();
-		GameObject scripts = Make("Scripts", tag: "MainScriptController");
-		GameObject player = Player(scripts);
-		Scripts(scripts, player, track);
+		GameObject player, track;
+		GameObject scripts = PlayObjects(out player, out track);
 		scripts.GetComponent<Grind>().enabled = false;
 		scripts.GetComponent<Manual>().enabled = false;
 		scripts.GetComponent<FlipTrick>().enabled = false;
