@@ -34,16 +34,11 @@ namespace UnityEngine
 
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionX = 2,
-		FreezePositionY = 4,
 		FreezePositionZ = 8,
-		FreezeRotationX = 16,
 		FreezeRotationY = 32,
 		FreezeRotationZ = 64,
-		FreezePosition = 14,
-		FreezeRotation = 112,
-		FreezeAll = 126
+		FreezeRotation = 112
 	}
 
 	// No simulation: the constraints are only kept.

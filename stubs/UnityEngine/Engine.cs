@@ -79,7 +79,7 @@ namespace UnityEngine
 			{
 				Command(words);
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 			{
 				Console.WriteLine("bad command: " + line);
 			}

@@ -22,11 +22,10 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Engine.Instantiate(source);
+			GameObject copy = Engine.Instantiate((GameObject)original);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return original is Component ? copy.GetComponent(original.GetType()) : copy;
+			return copy;
 		}
 	}
 
@@ -42,8 +41,6 @@ namespace UnityEngine
 			AddComponent<Transform>();
 			Engine.objects.Add(this);
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public string tag { get { return objectTag; } set { objectTag = value; } }
 

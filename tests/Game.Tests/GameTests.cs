@@ -107,6 +107,11 @@ public class GameTests
 		Assert.True(Play.Shown("Character", "position", 1) > 0.5f);
 		Play.Do("hit Character Floor", "wait 0.1");
 		Assert.True(Play.Script<bailCentral>("MainScriptController").isBailing);
+
+		Play.StartRound();
+		Play.Do("down l", "wait 0.1", "up l", "wait 1.1", "hit Character Floor", "wait 0.1");
+		Assert.False(Play.Script<bailCentral>("MainScriptController").isBailing);
+		Assert.Equal(0, score.getMulti());
 	}
 
 	[Fact]
@@ -185,6 +190,8 @@ public class GameTests
 		Assert.Equal(11, PieceOffsets().Count);
 		Assert.True(Play.Exists("TutorialPiece(Clone)"));
 		Assert.Equal((int)made, PlayerPrefs.GetInt("highScore"));
+		Play.Script<highScore>("MainScriptController").checkNewScore(made - 1);
+		Assert.Equal((int)made, PlayerPrefs.GetInt("highScore"));
 		Assert.Equal(0, Play.Script<PlatformMovement>("MainScriptController").speed);
 		Play.Do("wait 2.1");
 		Assert.Equal(0, score.getScore());
@@ -227,15 +234,17 @@ public class GameTests
 		Assert.Contains("texture scoreGoal", Play.Do("show Billboard1"));
 		Play.Do("send Scripts Score.setScore 999", "send Scripts Score.AddToScore 1");
 		Assert.Contains("Item Unlocked", Play.log.ToString());
+		Play.Do("wait 0.1");
+		Assert.Contains("\"Score Goal: Done\"", Play.Screen());
 		Assert.Equal(1, PlayerPrefs.GetInt("nextComboAchievementNum"));
 		Assert.Equal(1, PlayerPrefs.GetInt("nextMultiAchievementNum"));
-		Assert.Equal(1, PlayerPrefs.GetInt("nextCScoreAchievementNum"));
+		Assert.Equal(2, PlayerPrefs.GetInt("nextCScoreAchievementNum"));
 		Play.Restart("game");
 		Play.Do("wait 0.1");
 		string screen = Play.Screen();
 		Assert.Contains("\"Combo Goal: 10s 3x\"", screen);
 		Assert.Contains("\"Multiplier Goal: 4\"", screen);
-		Assert.Contains("\"Score Goal: 1000\"", screen);
+		Assert.Contains("\"Score Goal: Done\"", screen);
 	}
 
 	[Fact]
