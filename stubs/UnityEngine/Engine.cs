@@ -224,7 +224,7 @@ namespace UnityEngine
 			Renderer renderer = o.GetComponent<Renderer>();
 			Material material = renderer == null ? null : renderer.material;
 			Console.WriteLine(name + " position " + o.transform.position + " euler " + o.transform.eulerAngles
-				+ " clip " + (animation == null || animation.playing == null ? "none" : animation.playing)
+				+ " clip " + (animation == null || string.IsNullOrEmpty(animation.playing) ? "none" : animation.playing)
 				+ " texture " + (material == null || material.mainTexture == null ? "none" : material.mainTexture.name)
 				+ " offset " + (material == null ? new Vector2(0, 0) : material.offset));
 		}
