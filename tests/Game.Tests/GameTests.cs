@@ -196,9 +196,7 @@ public class GameTests
 		Play.Do("wait 2.1");
 		Assert.Equal(0, score.getScore());
 		Assert.DoesNotContain("Bail", Play.Screen());
-		float z = Play.Shown("Base", "position", 2);
-		Play.Do("wait 0.5");
-		Assert.True(Play.Shown("Base", "position", 2) < z);
+		Assert.True(Play.TrackMoves());
 	}
 
 	[Fact]
@@ -307,9 +305,7 @@ public class GameTests
 		Assert.Equal(0, Play.Shown("Character", "position", 0), 1);
 		Assert.False(Play.Script<Balance>("Player").verticalBalance);
 		Assert.Equal(11, PieceOffsets().Count);
-		float z = Play.Shown("Base", "position", 2);
-		Play.Do("wait 0.5");
-		Assert.True(Play.Shown("Base", "position", 2) < z);
+		Assert.True(Play.TrackMoves());
 	}
 
 	[Fact]

@@ -68,6 +68,14 @@ static class Play
 		return float.Parse(m.Groups[axis + 1].Value, CultureInfo.InvariantCulture);
 	}
 
+	// Whether the Base moves toward -z over half a second.
+	public static bool TrackMoves()
+	{
+		float z = Shown("Base", "position", 2);
+		Do("wait 0.5");
+		return Shown("Base", "position", 2) < z;
+	}
+
 	public static bool Exists(string name) { return !Do("show " + name).StartsWith("no object"); }
 
 	public static string Clip(string name) { return Regex.Match(Do("show " + name), @"clip (\S+)").Groups[1].Value; }

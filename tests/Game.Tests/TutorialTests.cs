@@ -41,9 +41,7 @@ public class TutorialTests
 		Assert.True(platform.pause);
 		Play.Click(700, 680);
 		Assert.False(platform.pause);
-		float z = Play.Shown("Base", "position", 2);
-		Play.Do("wait 0.5");
-		Assert.True(Play.Shown("Base", "position", 2) < z);
+		Assert.True(Play.TrackMoves());
 	}
 
 	[Fact]
