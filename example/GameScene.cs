@@ -31,8 +31,6 @@ public static partial class Scenes
 		belt.movementDistance = 2;
 		belt.speed = 1;
 		belt.lastPos = new Vector3(0, 0, 2);
-
-		Make("ScoreKeeper").AddComponent<scoreKeeper>();
 	}
 
 	// What the game and the tutorial share: the moving Base, the Floor, the camera, the player and the
@@ -78,6 +76,7 @@ public static partial class Scenes
 		Balance balance = player.AddComponent<Balance>();
 		balance.maxHBal = 30;
 		balance.minHBal = 330;
+		balance.maxBoardRot = 330;
 		balance.board = board;
 		balance.charForAnim = skater;
 		balance.charIdleAnimation = move.idleAnim;

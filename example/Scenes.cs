@@ -47,6 +47,20 @@ public static partial class Scenes
 		return made;
 	}
 
+	// The object kept across loads: the saved best and the how-to-play overlay that starts a round.
+	static void Keeper()
+	{
+		GameObject keeper = Make("Keeper", tag: "DontDestroy");
+		keeper.AddComponent<highScore>();
+		LoadScript load = keeper.AddComponent<LoadScript>();
+		load.enabled = false;
+		load.mainSkin = Skin("mainHeading", "donebutton");
+		load.headingText = "How to play";
+		load.images = new[] { Blank("howToPlay") };
+		load.backGroundBG = Blank("loadBackground");
+		load.tutorialImage = Blank("controls");
+	}
+
 	// Scene "testui": the main menu set of the first part.
 	static void TestUi()
 	{
@@ -75,15 +89,7 @@ public static partial class Scenes
 		navigate.playSceneName = "game";
 		navigate.tutorialName = "tutorial";
 
-		GameObject keeper = Make("Keeper", tag: "DontDestroy");
-		keeper.AddComponent<highScore>();
-		LoadScript load = keeper.AddComponent<LoadScript>();
-		load.enabled = false;
-		load.mainSkin = Skin("mainHeading", "donebutton");
-		load.headingText = "How to play";
-		load.images = new[] { Blank("howToPlay") };
-		load.backGroundBG = Blank("loadBackground");
-		load.tutorialImage = Blank("controls");
+		Keeper();
 
 		GameObject title = Make("Title");
 		title.AddComponent<TextMesh>();
@@ -124,6 +130,7 @@ public static partial class Scenes
 		tutorialGUI tutorial = menu.AddComponent<tutorialGUI>();
 		tutorial.enabled = false;
 		tutorial.tutorialBG = Blank("tutorialBackground");
+		Keeper();
 
 		GameObject title = Make("Title");
 		title.AddComponent<TextMesh>();

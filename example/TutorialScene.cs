@@ -11,6 +11,7 @@ public static partial class Scenes
 		scripts.GetComponent<Grind>().enabled = false;
 		scripts.GetComponent<Manual>().enabled = false;
 		scripts.GetComponent<FlipTrick>().enabled = false;
+		scripts.GetComponent<RandomObjects>().parentObject = Make("Pieces", parent: track);
 
 		GameObject instruction = Make("Instruction");
 		mainTutorial guide = Make("MainTutorial").AddComponent<mainTutorial>();
@@ -48,7 +49,7 @@ public static partial class Scenes
 		roll.mainTutorialObject = guide.gameObject;
 		roll.character = player.GetComponent<Balance>().carl;
 		roll.hPivot = pitch.hPivot;
-		roll.mainScriptHolder = scripts;
+		roll.mainScriptHolder = player;
 		Step("EndStep", 80, track).AddComponent<EndTutorial>().mainTutorialObject = guide.gameObject;
 		Make("SkySection", 0, 10, 90);
 		Make("SkyDestroyer", 0, 10, 100).AddComponent<tutorialDestroy>();

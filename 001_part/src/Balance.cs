@@ -409,6 +409,7 @@ public class Balance : MonoBehaviour
 			}
 		}
 		this.horizontalBalance = false;
+		this.verticalBalance = false;
 		PlatformMovement pm = (PlatformMovement)GameObject.FindWithTag("MainScriptController").GetComponent("PlatformMovement");
 		bailCentral bc = (bailCentral)GameObject.FindWithTag("MainScriptController").GetComponent("bailCentral");
 		// The coroutine runs on this component, so it stops if this object is disabled.

@@ -52,6 +52,7 @@ public class TiltToBalance : MonoBehaviour {
                 {
                     Debug.Log("here");
                     this.alive = false;
+                    ((Balance)(this.mainScriptHolder.GetComponent("Balance"))).setHBalance(false);
                     mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
                     mainTut.hideMessage();
                     mainTut.pauseGame(false);
@@ -70,6 +71,7 @@ public class TiltToBalance : MonoBehaviour {
         this.character.transform.eulerAngles = new Vector3(-30, this.character.transform.eulerAngles.y, this.character.transform.eulerAngles.z);
         mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
         mainTut.changeMessage(this.message);
+        ((Balance)(this.mainScriptHolder.GetComponent("Balance"))).setHBalance(true);
         this.alive = true;
     }
     public  void pauseGame() {

@@ -11,7 +11,7 @@ public class TutorialFlipTrick : MonoBehaviour {
     public bool alive;
     public string message;
     public TutorialFlipTrick() {
-        this.message = "Tap manual to keep the combo going.";
+        this.message = "Tap the flip button to do a flip trick";
     }
     public  void Start() {
     }

@@ -58,6 +58,7 @@ public class mainMenuGUI : MonoBehaviour {
 
     //loads the main menu just like old default gui
     public virtual void loadMainMenu () {
+        Time.timeScale = 1;
         // Application.LoadLevel replaces the current scene, so this object is destroyed unless it
         // is marked to persist.
         Application.LoadLevel(mainMenuLevelName);

@@ -22,12 +22,16 @@ public class menuNavigate : MonoBehaviour {
     //loads the gameplay scene
     public virtual void loadPlayScene() {
         // The scene name comes from the inspector; an empty or unknown name fails at load time.
+        LoadScript load = (LoadScript) GameObject.FindWithTag("DontDestroy").GetComponent("LoadScript");
+        load.enabled = true;
         Application.LoadLevel(playSceneName);
     }
 
     //loads the tutorial
     public virtual void loadTutorial() {
         // Uses the same rule as loadPlayScene: the name must match a scene included in the build.
+        LoadScript load = (LoadScript) GameObject.FindWithTag("DontDestroy").GetComponent("LoadScript");
+        load.enabled = true;
         Application.LoadLevel(tutorialName);
     }
 

@@ -27,8 +27,8 @@ public class moveConveyorBelt : MonoBehaviour {
             moveTiles();
         }
     
-        /* if the script is attached to a gameobject */
-        if (this != null) {
+        /* if the first tile has gone its distance behind the belt */
+        if (checkTileEndPos()) {
             //update and end of tile array and pop off top one placing it to the end
             beltTiles();
         }
@@ -36,8 +36,8 @@ public class moveConveyorBelt : MonoBehaviour {
 
     /* check if the platform has reached its end location */
     public virtual bool checkTileEndPos () {
-        // The end is passed only when tile 0's z is strictly greater than lastPos.z.
-        return (tiles[0].transform.position.z > lastPos.z);
+        // Tile 0 has come movementDistance behind the belt's own z.
+        return (tiles[0].transform.position.z <= transform.position.z - movementDistance);
     }
 
     /* check to see if the platful should be moving or not */

@@ -84,7 +84,6 @@ public class tutorial : MonoBehaviour {
                     teachMoveGUI();
                     // While the step-passed panel is showing, no lesson is drawn.
                     break;
-                // jumpStep only moves from 0 to 1, and nothing handles jumpStep 1 afterwards.
                 case 1:
                     //instructions for jumping on the tilty thing (skateboard in the actual game)
                     teachJumpGUI();
@@ -164,8 +163,6 @@ public class tutorial : MonoBehaviour {
                 processStep(teachMove());
                 break;
             case 1:
-                // teachJump has an empty body; the jump lesson advances only through the check in
-                // teachJumpGUI.
                 teachJump();
                 break;
             default:
@@ -173,10 +170,9 @@ public class tutorial : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// This method has an empty body.
-    /// </summary>
+    //the jump lesson is passed once the jump is done
     public virtual void teachJump () {
+        processStep(jumpStep == 1);
     }
 
     //shows a bar over top of the screen that describes how the user uses the jump function; was not properly implemented due to most tutorial teaches on touch of screen nor button push from editor

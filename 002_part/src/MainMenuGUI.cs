@@ -155,6 +155,8 @@ public class MainMenuGUI : MonoBehaviour {
 	}
 	
 	void newGame(){
+		LoadScript load = (LoadScript) GameObject.FindWithTag("DontDestroy").GetComponent("LoadScript");
+		load.enabled = true;
 		Application.LoadLevel(playSceneName);
 	}
 	

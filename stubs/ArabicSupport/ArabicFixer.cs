@@ -53,22 +53,34 @@ namespace ArabicSupport
 		{
 			bool arabic = false;
 			foreach (char c in line) arabic |= Find(c) >= 0;
-			if (!arabic) return line;
+			if (!arabic)
+			{
+				if (!useHinduNumbers) return line;
+				StringBuilder digits = new StringBuilder(line);
+				for (int i = 0; i < digits.Length; i++)
+					if (digits[i] >= '0' && digits[i] <= '9') digits[i] = (char)(digits[i] - '0' + '\u0660');
+				return digits.ToString();
+			}
 			List<Unit> units = new List<Unit>();
 			for (int i = 0; i < line.Length; i++)
 			{
 				char c = line[i];
-				if (c >= '\u064B' && c <= '\u0652')
+				if (Mark(c))
 				{
 					if (showTashkeel) (units.Count > 0 ? units[units.Count - 1] : Add(units, c)).text.Append(c);
 					continue;
 				}
 				int letter = Find(c);
 				Unit unit = Add(units, c);
-				if (c == '\u0644' && i + 1 < line.Length && lamAlef.ContainsKey(line[i + 1]))
+				// Marks between lam and alef go after the ligature.
+				int alef = i + 1;
+				while (alef < line.Length && Mark(line[alef])) alef++;
+				if (c == '\u0644' && alef < line.Length && lamAlef.ContainsKey(line[alef]))
 				{
-					unit.first = lamAlef[line[++i]];
+					unit.first = lamAlef[line[alef]];
 					unit.count = 2;
+					if (showTashkeel) unit.text.Append(line, i + 1, alef - i - 1);
+					i = alef;
 				}
 				else if (letter >= 0)
 				{
@@ -106,6 +118,8 @@ namespace ArabicSupport
 			}
 			return drawn.ToString();
 		}
+
+		static bool Mark(char c) { return c >= '\u064B' && c <= '\u0652'; }
 
 		static Unit Add(List<Unit> units, char c)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the player's own part, which runs the scripts. It builds the registered
-// scenes, runs frames of 1/30 s (contacts, Start, Update, coroutines, OnGUI, then destroys and scene loads)
+// scenes, runs frames of 1/30 s (Start, contacts, Update, coroutines, OnGUI, then destroys and scene loads)
 // and reads commands from standard input in place of a screen, a keyboard, a finger and a device's tilt.
 // No rendering, no rigid-body simulation, no gravity: a contact is given by the user.
 using System;
@@ -55,6 +55,7 @@ namespace UnityEngine
 			GUI.drawn.Clear();
 			Time.time = 0;
 			Time.timeScale = 1;
+			Screen.orientation = ScreenOrientation.Portrait;
 			frame = 0;
 			quitting = false;
 			sceneToLoad = null;
@@ -206,6 +207,7 @@ namespace UnityEngine
 
 		static void PrintScreen()
 		{
+			Console.WriteLine("orientation " + Screen.orientation);
 			foreach (string line in GUI.drawn) Console.WriteLine(line);
 			foreach (GameObject o in objects)
 				foreach (Component c in o.components)
@@ -244,16 +246,15 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			if (Time.timeScale > 0) Physics();
-			GameObject[] scene = objects.ToArray();
-			foreach (GameObject o in scene)
+			foreach (GameObject o in objects.ToArray())
 				foreach (Component c in o.components.ToArray())
 					if (c is MonoBehaviour && Alive(c) && ((Behaviour)c).enabled && !((Behaviour)c).started)
 					{
 						((Behaviour)c).started = true;
 						Send(c, "Start", null);
 					}
-			ForEachEnabled(scene, "Update");
+			if (Time.timeScale > 0) Physics();
+			ForEachEnabled(objects.ToArray(), "Update");
 			foreach (Coroutine routine in coroutines.ToArray())
 			{
 				if (!Alive(routine.owner)) coroutines.Remove(routine);

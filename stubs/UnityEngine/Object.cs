@@ -64,7 +64,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		public static GameObject FindWithTag(string tag) { return Engine.objects.Find(o => o.tag == tag); }
+		public static GameObject FindWithTag(string tag) { return Engine.objects.FindLast(o => o.tag == tag); }
 
 		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 	}

@@ -47,7 +47,7 @@ namespace UnityEngine
 	{
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 	}
 
 	// Kept as key=value lines in a file in the working folder.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,13 @@ public class GameTests
 		GameObject piece = (GameObject)Object.Instantiate(Play.Script<RandomObjects>("MainScriptController").objectPrefabs[prefab], new Vector3(3, 0, 3), Quaternion.identity);
 		piece.name = name;
 		return piece;
+	}
+
+	static List<Transform> Pieces()
+	{
+		List<Transform> pieces = new List<Transform>();
+		foreach (Transform piece in GameObject.FindWithTag("Base").transform) pieces.Add(piece);
+		return pieces;
 	}
 
 	static List<float> PieceOffsets()
@@ -50,6 +58,16 @@ public class GameTests
 		Assert.Equal(z, Play.Shown("Base", "position", 2));
 		Play.Click(520, 50);
 		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void MainMenuWhilePausedShowsTheMenuAfterItsSplash()
+	{
+		Play.StartRound();
+		Play.Click(520, 50);
+		Play.Click(720, 50);
+		Play.Do("wait 3.5");
+		Assert.Contains("\"newGame\"", Play.Screen());
 	}
 
 	[Fact]
@@ -129,8 +147,27 @@ public class GameTests
 		Assert.InRange(score.getScore(), 0.9f, 1.2f);
 		for (int i = 0; i < 10 && manual.manualing; i++) Play.Do("down w", "wait 0.04", "up w", "wait 0.04");
 		Assert.False(manual.manualing);
+		Assert.False(Play.Script<bailCentral>("MainScriptController").isBailing);
 		Assert.Equal(0, score.getMulti());
 		Assert.Equal("idle", Play.Clip("Skater"));
+	}
+
+	[Fact]
+	public void PitchingBackPastThirtyDegreesInAManualBailsOnce()
+	{
+		Play.StartRound();
+		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor", "wait 0.1");
+		bailCentral bail = Play.Script<bailCentral>("MainScriptController");
+		for (int i = 0; i < 10 && !bail.isBailing; i++) Play.Do("down s", "wait 0.1", "up s", "wait 0.1");
+		Assert.True(bail.isBailing);
+		// Rebuilt 3 s after the bail began; a second bail would rebuild again.
+		Play.Do("wait 3.2");
+		List<Transform> pieces = Pieces();
+		Play.Do("wait 1");
+		Assert.Equal(pieces, Pieces());
+		Play.Do("wait 1.2");
+		Assert.False(bail.isBailing);
+		Assert.True(Play.TrackMoves());
 	}
 
 	[Fact]
@@ -180,7 +217,9 @@ public class GameTests
 	public void BailShowsTheScoreRebuildsSavesAndResumes()
 	{
 		Play.StartRound();
-		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor", "wait 2", "down l", "wait 0.1", "up l");
+		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor");
+		Play.Level(2);
+		Play.Do("down l", "wait 0.1", "up l");
 		float made = score.getScore();
 		Assert.True(made > 1);
 		Play.Do("hit Character Floor", "wait 1.2");
@@ -209,7 +248,8 @@ public class GameTests
 		Assert.Contains("\"Combo Goal: 3s 1x\"", screen);
 		Assert.Contains("\"Score Goal: 10\"", screen);
 		Assert.Contains("\"High Score: 0.00\"", screen);
-		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor", "wait 2.1");
+		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor");
+		Play.Level(2.1);
 		screen = Play.Screen();
 		Assert.Contains("\"Multiplier: 1x\"", screen);
 		Assert.Contains("\"Combo Length: 2s\"", screen);
@@ -220,13 +260,16 @@ public class GameTests
 	public void GoalsTurnTheBillboardsAndAreSavedAndReadBack()
 	{
 		Play.StartRound();
-		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor", "wait 2.8");
+		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor");
+		Play.Level(2.8);
 		Assert.Contains("texture ad", Play.Do("show Billboard1"));
-		Play.Do("wait 0.5");
+		Play.Level(0.5);
 		Assert.Contains("texture comboGoal", Play.Do("show Billboard1"));
-		Play.Do("wait 2.1");
+		Play.Level(2.1);
 		Assert.Contains("texture ad", Play.Do("show Billboard2"));
-		Play.Do("down l", "wait 1", "up l");
+		Play.Do("down l");
+		Play.Level(1);
+		Play.Do("up l");
 		Assert.Contains("texture multiplierGoal", Play.Do("show Billboard1"));
 		Play.Do("wait 2.1", "send Scripts Score.setScore 10", "wait 0.1");
 		Assert.Contains("texture scoreGoal", Play.Do("show Billboard1"));
@@ -246,16 +289,17 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MainMenuButtonLoadsTestUiWhichShowsTheBestOnTheNextStart()
+	public void MainMenuButtonLoadsTestUiWhichShowsTheBestRightAway()
 	{
 		Play.StartRound();
-		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor", "wait 2", "down l", "wait 0.1", "up l", "hit Character Floor", "wait 0.1");
+		Play.Do("down j", "wait 0.1", "up j", "hit Character Floor");
+		Play.Level(2);
+		Play.Do("down l", "wait 0.1", "up l", "hit Character Floor", "wait 0.1");
 		int best = (int)Play.Script<highScore>("MainScriptController").getHighScore();
 		Assert.True(best > 0);
 		Play.Click(720, 50);
 		Assert.Null(GameObject.FindWithTag("MainScriptController"));
 		Assert.True(Play.Exists("Menu"));
-		Play.Restart("testui");
 		Play.Do("wait 3.5");
 		Assert.Contains("\"high score: " + best + "\"", Play.Screen());
 	}
@@ -282,7 +326,14 @@ public class GameTests
 		Play.Do("hit ObstacleLane CarBumper", "wait 0.1");
 		Assert.Equal(-20, Play.Shown("Car", "position", 2), 0);
 		Assert.DoesNotContain("Exception", Play.log.ToString());
-		Assert.NotEqual(0, Play.Shown("Tile0", "position", 2));
+		// The conveyor belt: tile 0 goes to the end once every 2 s, and the tiles stay on it.
+		int moves = Regex.Matches(Play.log.ToString(), "belt it").Count;
+		for (int i = 0; i < 8; i++)
+		{
+			Play.Do("wait 0.5");
+			for (int tile = 0; tile < 4; tile++) Assert.InRange(Play.Shown("Tile" + tile, "position", 2), -2, 6);
+		}
+		Assert.Equal(moves + 2, Regex.Matches(Play.log.ToString(), "belt it").Count);
 		foreach (int prefab in new[] { 2, 3 })
 		{
 			GameObject piece = Spawn(prefab, "Shover");
@@ -292,6 +343,16 @@ public class GameTests
 			Object.Destroy(piece);
 			Play.Do("wait 0.1");
 		}
+	}
+
+	[Fact]
+	public void ARampMetRightAfterItIsPlacedPlaysItsClip()
+	{
+		Play.StartRound();
+		Spawn(1, "TestRamp");
+		Play.Do("hit Character TestRamp", "wait 0.04");
+		Assert.Equal("ramp", Play.Clip("Skater"));
+		Assert.DoesNotContain("Exception", Play.log.ToString());
 	}
 
 	[Fact]
@@ -306,15 +367,5 @@ public class GameTests
 		Assert.False(Play.Script<Balance>("Player").verticalBalance);
 		Assert.Equal(11, PieceOffsets().Count);
 		Assert.True(Play.TrackMoves());
-	}
-
-	[Fact]
-	public void ScoreKeeperMultipliesWhatIsAdded()
-	{
-		Play.StartRound();
-		Play.Do("send ScoreKeeper scoreKeeper.addMulti 2", "send ScoreKeeper scoreKeeper.AddToScore 10", "wait 0.1");
-		string screen = Play.Screen();
-		Assert.Contains("\"Score: 20\"", screen);
-		Assert.Contains("\"Multiply: 2x\"", screen);
 	}
 }

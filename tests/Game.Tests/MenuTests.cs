@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -9,7 +10,9 @@ public class MenuTests
 	public void TestUiShowsBothSplashesThenTheButtonsOverChangingArt()
 	{
 		Play.Start("testui");
+		Assert.Contains("orientation Portrait", Play.Screen());
 		Play.Do("wait 0.5");
+		Assert.Contains("orientation LandscapeLeft", Play.Screen());
 		Assert.Contains("bg=<companyLogo>", Play.Screen());
 		Play.Do("wait 1");
 		string screen = Play.Screen();
@@ -60,10 +63,14 @@ public class MenuTests
 	{
 		Play.Start("testui");
 		Play.Do("send Menu menuNavigate.loadPlayScene", "wait 0.1");
-		Assert.NotNull(GameObject.FindWithTag("MainScriptController"));
+		Assert.Contains("\"Play\" style=donebutton", Play.Screen());
+		Play.Click(700, 680);
+		Assert.True(Play.TrackMoves());
 		Play.Start("testui");
 		Play.Do("send Menu menuNavigate.loadTutorial", "wait 0.1");
-		Assert.True(Play.Exists("Instruction"));
+		Assert.Contains("Text Instruction \"Instruction:\\n\\nTilt device to move character\"", Play.Screen());
+		Play.Click(700, 680);
+		Assert.True(Play.TrackMoves());
 		Play.Start("testui");
 		Play.Do("wait 3.5", "send Menu MainMenu.howToPlay", "wait 0.1");
 		Assert.True(Play.Exists("Instruction"));
@@ -118,7 +125,8 @@ public class MenuTests
 		Play.Do("wait 0.1");
 		Assert.DoesNotContain("optionsBackground", Play.Screen());
 		Play.Click(600, 180);
-		Assert.NotNull(GameObject.FindWithTag("MainScriptController"));
+		Play.Click(700, 680);
+		Assert.True(Play.TrackMoves());
 		Play.Start("menu");
 		Play.Do("wait 3.5");
 		Play.Click(600, 540);
@@ -132,13 +140,32 @@ public class MenuTests
 		Play.Do("wait 0.1");
 		string screen = Play.Screen();
 		// No tashkeel, Hindu numbers; then tashkeel, Western numbers.
-		Assert.Contains("TextMesh Title \"\u0662\u0660\u0661\u0665 \uFE9E\uFEDF\uFEB0\uFE97\"", screen);
-		Assert.Contains("GUIText Line \"100 \uFE94\uFEA0\uFEF4\uFE98\uFEE7 \uFEF0\uFEE0\uFECB\uFE83\u064E\"", screen);
+		Assert.Contains("TextMesh Title \"\u0662\u0660\u0661\u0665 \uFE9E\uFEDF\uFEB0\uFE97\"", screen, StringComparison.Ordinal);
+		Assert.Contains("GUIText Line \"100 \uFE94\uFEA0\uFEF4\uFE98\uFEE7 \uFEF0\uFEE0\uFECB\uFE83\u064E\"", screen, StringComparison.Ordinal);
 		Play.Start("menu");
 		Play.Do("wait 0.1");
 		screen = Play.Screen();
-		Assert.Contains("TextMesh Title \"\u0662\u0660\u0661\u0665 \uFE9E\u0652\uFEDF\u064E\u0651\uFEB0\u064E\uFE97\u064E\"", screen);
-		Assert.Contains("GUIText Line \"\u0661\u0660\u0660 \uFE94", screen);
-		Assert.Contains("\\nكتاب سلام\\n\\nWill appear correctly as:\\n\uFEE1\uFEFC\uFEB3 \uFE8F\uFE8E\uFE98\uFEDB\"", screen);
+		Assert.Contains("TextMesh Title \"\u0662\u0660\u0661\u0665 \uFE9E\u0652\uFEDF\u064E\u0651\uFEB0\u064E\uFE97\u064E\"", screen, StringComparison.Ordinal);
+		Assert.Contains("GUIText Line \"\u0661\u0660\u0660 \uFE94", screen, StringComparison.Ordinal);
+		Assert.Contains("\\nكتاب سلام\\n\\nWill appear correctly as:\\n\uFEE1\uFEFC\uFEB3 \uFE8F\uFE8E\uFE98\uFEDB\"", screen, StringComparison.Ordinal);
+	}
+
+	[Fact]
+	public void MarksBetweenLamAndAlefKeepTheLigature()
+	{
+		Play.Start("testui");
+		Play.Do("send Title Fix3dTextJS.text سَلَام", "wait 0.1");
+		Assert.Contains("TextMesh Title \"\uFEE1\uFEFC\uFEB3\"", Play.Screen(), StringComparison.Ordinal);
+		Play.Start("menu");
+		Play.Do("send Title Fix3dTextCS.text سَلَام", "wait 0.1");
+		Assert.Contains("TextMesh Title \"\uFEE1\uFEFC\u064E\uFEB3\u064E\"", Play.Screen(), StringComparison.Ordinal);
+	}
+
+	[Fact]
+	public void DigitsWithNoArabicLetterTakeHinduForms()
+	{
+		Play.Start("testui");
+		Play.Do("send Title Fix3dTextJS.text 2015", "wait 0.1");
+		Assert.Contains("TextMesh Title \"\u0662\u0660\u0661\u0665\"", Play.Screen(), StringComparison.Ordinal);
 	}
 }

@@ -76,6 +76,17 @@ static class Play
 		return Shown("Base", "position", 2) < z;
 	}
 
+	// Holds a manual for some seconds, kept level: w whenever the board has pitched 15 degrees back.
+	public static void Level(double seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds * 10); i++)
+		{
+			float pitch = Shown("Character", "euler", 0);
+			if (pitch > 180 && pitch < 345) Do("down w", "wait 0.1", "up w");
+			else Do("wait 0.1");
+		}
+	}
+
 	public static bool Exists(string name) { return !Do("show " + name).StartsWith("no object"); }
 
 	public static string Clip(string name) { return Regex.Match(Do("show " + name), @"clip (\S+)").Groups[1].Value; }

@@ -72,7 +72,7 @@ public class TutorialTests
 		Play.Do("down j", "wait 0.04", "up j");
 		Done("TapManualStep");
 
-		Meet("FlipTrickStep", "Tap manual to keep the combo going.");
+		Meet("FlipTrickStep", "Tap the flip button to do a flip trick");
 		Play.Do("down l", "wait 0.04", "up l");
 		Done("FlipTrickStep");
 
@@ -82,10 +82,9 @@ public class TutorialTests
 		for (int i = 0; i < 5 && Play.Exists("ManualBalanceStep"); i++) Play.Do("down w", "wait 0.04", "up w", "wait 0.04");
 		Done("ManualBalanceStep");
 
-		// Off the floor onto the rail with grind held, the roll follows the tilt: steered toward 0.75 degrees.
-		Play.Do("apart Character Floor", "press 100 450", "wait 0.1", "hit Character TutorialRail", "wait 0.1");
-		Assert.True(Play.Script<Balance>("Player").horizontalBalance);
+		// The step turns the horizontal balance on: the roll follows the tilt, steered toward 0.75 degrees.
 		Meet("TiltToBalanceStep", "Tilt device to keep character balanced");
+		Assert.True(Play.Script<Balance>("Player").horizontalBalance);
 		for (int i = 0; i < 1200 && Play.Exists("TiltToBalanceStep"); i++)
 		{
 			float roll = Play.Shown("SkaterModel", "euler", 0);
@@ -95,7 +94,8 @@ public class TutorialTests
 		}
 		Assert.False(Play.Script<bailCentral>("MainScriptController").isBailing);
 		Done("TiltToBalanceStep");
-		Play.Do("release", "tilt 0 0");
+		Assert.False(Play.Script<Balance>("Player").horizontalBalance);
+		Play.Do("tilt 0 0");
 
 		Play.Do("hit Character EndStep", "wait 0.1");
 		Assert.Equal("Instruction:\\n\\nClick on the Main Menu button to exit the tutorial.", Instruction());
@@ -123,8 +123,28 @@ public class TutorialTests
 		Assert.Contains("\"Continue\"", screen);
 		Play.Click(640, 480);
 		Assert.Contains("\"Press the jump button to jump\"", Play.Screen());
-		Play.Do("down space", "wait 0.1", "up space");
-		Assert.DoesNotContain("Press the jump button", Play.Screen());
+		Play.Do("down space", "wait 0.1", "up space", "wait 0.1");
+		screen = Play.Screen();
+		Assert.DoesNotContain("Press the jump button", screen);
+		Assert.Contains("\"Step Complete\" style=stepPassed", screen);
+		Play.Click(640, 480);
+		screen = Play.Screen();
+		Assert.DoesNotContain("headingInstruction", screen);
+		Assert.DoesNotContain("Step Complete", screen);
+	}
+
+	[Fact]
+	public void ABailKeepsTheStepsAheadAndTheRail()
+	{
+		StartTutorial();
+		Meet("FlipTrickStep", "Tap the flip button to do a flip trick");
+		Play.Do("down l", "wait 0.04", "up l", "hit Character Floor", "wait 0.1");
+		Assert.True(Play.Script<bailCentral>("MainScriptController").isBailing);
+		Play.Do("wait 4.5");
+		Assert.False(Play.Script<bailCentral>("MainScriptController").isBailing);
+		foreach (string name in new[] { "ManualBalanceStep", "TiltToBalanceStep", "EndStep", "TutorialRail" }) Assert.True(Play.Exists(name));
+		Play.Do("hit Character EndStep", "wait 0.1");
+		Assert.Equal("Instruction:\\n\\nClick on the Main Menu button to exit the tutorial.", Instruction());
 	}
 
 	[Fact]
