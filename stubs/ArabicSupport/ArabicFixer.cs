@@ -51,16 +51,16 @@ namespace ArabicSupport
 
 		static string FixLine(string line, bool showTashkeel, bool useHinduNumbers)
 		{
-			bool arabic = false;
-			foreach (char c in line) arabic |= Find(c) >= 0;
-			if (!arabic)
+			if (useHinduNumbers)
 			{
-				if (!useHinduNumbers) return line;
 				StringBuilder digits = new StringBuilder(line);
 				for (int i = 0; i < digits.Length; i++)
 					if (digits[i] >= '0' && digits[i] <= '9') digits[i] = (char)(digits[i] - '0' + '\u0660');
-				return digits.ToString();
+				line = digits.ToString();
 			}
+			bool arabic = false;
+			foreach (char c in line) arabic |= Find(c) >= 0;
+			if (!arabic) return line;
 			List<Unit> units = new List<Unit>();
 			for (int i = 0; i < line.Length; i++)
 			{
@@ -86,11 +86,6 @@ namespace ArabicSupport
 				{
 					unit.first = letters[letter + 1];
 					unit.count = letters[letter + 2];
-				}
-				else if (c >= '0' && c <= '9')
-				{
-					unit.leftToRight = true;
-					if (useHinduNumbers) unit.text[0] = (char)(c - '0' + '\u0660');
 				}
 				else unit.leftToRight = char.IsDigit(c) || (c < 0x250 && char.IsLetter(c));
 			}

@@ -26,9 +26,7 @@ public class GameTests
 	static List<float> PieceOffsets()
 	{
 		Transform track = GameObject.FindWithTag("Base").transform;
-		List<float> offsets = new List<float>();
-		foreach (Transform piece in track) offsets.Add(piece.position.z - track.position.z);
-		return offsets;
+		return Pieces().ConvertAll(piece => piece.position.z - track.position.z);
 	}
 
 	[Fact]
