@@ -64,7 +64,7 @@ public class Balance : MonoBehaviour
 	
 	public virtual void calibrate()
 	{
-		this.startAccelX = Input.acceleration.x;
+		this.startAccelX = (- Input.acceleration.x);
 		this.startAccelY = (- Input.acceleration.y);
 	}
 

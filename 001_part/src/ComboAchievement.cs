@@ -191,5 +191,6 @@ public class ComboAchievement : MonoBehaviour {
 	public void resetSave() {
 		nextComboAchievementNum = 0;
 		nextMultiAchievementNum = 0;
+		save();
 	}
 }

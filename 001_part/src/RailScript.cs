@@ -64,6 +64,7 @@ public class RailScript : MonoBehaviour {
 				// Lenient height check: the character only needs to reach two thirds of
 				// minHeight's y, e.g. 1.0 when minHeight is at 1.5.
 				if (characterObject.transform.position.y >= (minHeight.transform.position.y/1.5f)) {//bug when character hit the rail regquired overhaul so just try and make it easier to grasp
+					grindActive = true;//railing until grind is released or we jump
 					Balance bal = (Balance) GameObject.FindWithTag("Player").GetComponent("Balance");//need to balance
 					bal.setHBalance(true);
 					Manual manual = (Manual) mainController.GetComponent("Manual");
@@ -145,11 +146,10 @@ public class RailScript : MonoBehaviour {
 				bal.setHBalance(true);
 			}
 		}
-		else {
+		else if (grindActive) {//grind released mid-rail
+			grindActive = false;
 			Balance bal = (Balance) GameObject.FindWithTag("Player").GetComponent("Balance");
 			bal.setHBalance(false);//level out vertically
-			// This runs for any object in contact, not just the character, and adds a new
-			// component every frame the condition holds.
 			Rebound reb = (Rebound) gameObject.AddComponent<Rebound>();
 			reb.setReboundAmount(-3 * reboundAmount);
 			{

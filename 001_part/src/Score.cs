@@ -50,8 +50,9 @@ public class Score : MonoBehaviour {
 		// Points are scaled by the current multiplier, so at multiplier 0 nothing is added. For
 		// example, 50 points at 2x adds 100.
 		this.scoreAmount += amount * scoreMultiplier;
-		// The check runs on every call once the total is at or above nextUnlock.
+		// Each unlock raises the threshold by the first one's 1000 points.
 		if(this.scoreAmount >= this.nextUnlock){
+			this.nextUnlock += 1000f;
 			unlockNextItem();
 		}
 	}

@@ -22,7 +22,7 @@ public class TextureScroll : MonoBehaviour {
         Vector2 size = new Vector2((1.0f / this.uvAnimationTileX), (1.0f / this.uvAnimationTileY));
         int uIndex = index % this.uvAnimationTileX;
         int vIndex = index / this.uvAnimationTileX;
-        Vector2 offset = new Vector2(1.0f - size.y - (vIndex * size.y), (-(uIndex * size.x)));
+        Vector2 offset = new Vector2((uIndex * size.x), 1.0f - size.y - (vIndex * size.y));
         (GetComponent<Renderer>()).material.SetTextureOffset("_MainTex", offset);
     }
 }

@@ -83,9 +83,10 @@ public class TiltToBalance : MonoBehaviour {
         this.implement();
     }
     public  bool completed() {
-        // The check is against the raw 0 to 360 value, so only 0 to 1.5 passes. 359 degrees counts
-        // as out of range.
-        return this.withinRange(this.character.transform.eulerAngles.x, 0, 1.5f);
+        // Above 180 the angle is a tilt to the other side, so 359 degrees counts as -1.
+        float angle = this.character.transform.eulerAngles.x;
+        if (angle > 180) angle = (angle - 360);
+        return this.withinRange(angle, 0, 1.5f);
     }
     public  bool withinRange(float theChar, float theObjective, float errorRange) {
         // Both bounds are inclusive. theChar equal to objective ± errorRange counts as inside.

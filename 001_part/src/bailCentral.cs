@@ -37,9 +37,8 @@ public class bailCentral : MonoBehaviour {
     public virtual void Update () {
         //test to see if the bail coroutine should be called, uses in unity inspector
         if (testBail) {
-            // While testBail stays true, a new bail coroutine starts every frame; testBail is only
-            // cleared once a run reaches the end of endBail or bails, so several runs overlap
-            // until then.
+            // Cleared at once, so setting testBail starts one bail.
+            testBail = false;
             StartCoroutine(bail());
         }
     }
@@ -181,7 +180,6 @@ public class bailCentral : MonoBehaviour {
 
         //resume game and turn off bail graphics
         bailGUIBool = false;
-        // Clearing testBail here ends the per-frame restarts from Update.
         testBail = false;
 
         //read in and save High Score
@@ -214,8 +212,8 @@ public class bailCentral : MonoBehaviour {
         //reset score to health
         //get the score and reset it
         Score scoreScript = ((Score)(scriptHolder.GetComponent("Score")));
-        // In bails the score is reset before the high-score check further down, so that check sees
-        // only the post-reset score.
+        // The run's score is kept for the high-score check further down, after this reset.
+        float runScore = scoreScript.getScore();
         scoreScript.reset();
 
         //load character
@@ -256,7 +254,7 @@ public class bailCentral : MonoBehaviour {
         highScore highScoreScript = ((highScore)(GameObject.FindWithTag("DontDestroy").GetComponent("highScore")));
         // bails reads highScore from the DontDestroy-tagged object, whereas endBail reads it from
         // MainScriptController.
-        highScoreScript.checkNewScore(scoreScript.getScore());
+        highScoreScript.checkNewScore(runScore);
     }
 
     //Run only once

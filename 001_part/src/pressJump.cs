@@ -29,9 +29,8 @@ public class pressJump : MonoBehaviour {
     public  void implement() {
         this.alive = true;
         this.pauseGame();
-        // Only the y component is zeroed, leaving x, z and w as they are. The result is no longer
-        // a unit quaternion unless y was already 0.
-        this.character.transform.rotation = new Quaternion(this.character.transform.rotation.x, 0, this.character.transform.rotation.z, this.character.transform.rotation.w);
+        // Only the yaw is zeroed, leaving pitch and roll as they are.
+        this.character.transform.eulerAngles = new Vector3(this.character.transform.eulerAngles.x, 0, this.character.transform.eulerAngles.z);
         mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
         mainTut.changeMessage(this.message);
         CharacterMovement characterS = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));

@@ -139,6 +139,7 @@ public class scoreAccomplishments : MonoBehaviour {
     public virtual void resetSave () {
         //reset the goal achievement so that the goals will show up again
         nextAchievement = 0;
+        save();
     }
 
     //Run only once

@@ -15,9 +15,7 @@ public class splashScreenScript : MonoBehaviour {
     //how long the company and game splash screen will stay open
     public float companySplashLength;
     /// <summary>
-    /// The game splash ends when the time since it started exceeds gameSplashLength +
-    /// companySplashLength, so it lasts that combined time. For example, 2 and 3 seconds give 5
-    /// seconds.
+    /// The game splash ends when the time since it started exceeds gameSplashLength.
     /// </summary>
     public float gameSplashLength;
 
@@ -61,7 +59,7 @@ public class splashScreenScript : MonoBehaviour {
             splashGame = true;
             // startTime is restarted here, so the game splash is timed from its own start.
             startTime = Time.time;
-        } else if (splashGame && ((Time.time - startTime) > (gameSplashLength + companySplashLength))) {
+        } else if (splashGame && ((Time.time - startTime) > gameSplashLength)) {
             //once the game reaches the end of its splash
             //get the main script component
             MainMenu mainMenuScript = ((MainMenu)(gameObject.GetComponent("MainMenu")));

@@ -9,7 +9,7 @@ public class scoreKeeper : MonoBehaviour {
 
 	private float scoreAmount = 0.0f;
 	private float scoreMultiplier = 0.0f;
-	private GUISkin scoreGUISkin;
+	public GUISkin scoreGUISkin;
 	private float nextUnlock = 1000.0f;
 
 	// Use this for initialization
@@ -31,9 +31,9 @@ public class scoreKeeper : MonoBehaviour {
 	public void AddToScore(float amount) {
 		// The multiplier starts at 0, so points add nothing until addMulti or setMulti raises it.
 		scoreAmount += amount*scoreMultiplier;
-		// nextUnlock is never raised, so every addition at or above 1000 calls unlockNextItem
-		// again.
+		// Each unlock raises the threshold by the first one's 1000 points.
 		if (scoreAmount >= nextUnlock) {
+			nextUnlock += 1000.0f;
 			unlockNextItem();
 		}
 	}

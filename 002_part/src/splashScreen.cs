@@ -32,7 +32,7 @@ public class splashScreen : MonoBehaviour {
 			splashGame = true;
 			startTime = Time.time;
 		}
-		else if (splashGame && (Time.time - startTime) > (gameSplashLength+companySplashLength)) {
+		else if (splashGame && (Time.time - startTime) > (gameSplashLength)) {
 			MainMenuGUI mainMenuScript = GetComponent<MainMenuGUI> ();
 			mainMenuScript.enabled = true;
 			// Only this component is removed, so the main menu stays on the same object.

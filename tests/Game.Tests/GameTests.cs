@@ -175,6 +175,7 @@ public class GameTests
 		Spawn(0, "TestRail");
 		Play.Do("press 100 450", "wait 0.1", "hit Character TestRail", "wait 0.1");
 		Assert.Equal("grindRight", Play.Clip("Skater"));
+		Assert.Equal(0.6f, Play.Shown("Skater", "position", 1), 3);
 		Assert.Equal(1, score.getMulti());
 		Assert.Contains("bg=<balanceMarker>", Play.Screen());
 		Play.Do("wait 0.4");
@@ -192,6 +193,8 @@ public class GameTests
 		x = Play.Shown("Character", "position", 0);
 		Play.Do("hit Character TestRail", "wait 0.07");
 		Assert.Equal(x - 0.4f, Play.Shown("Character", "position", 0), 3);
+		Play.Do("wait 0.07");
+		Assert.Equal(x - 1.2f, Play.Shown("Character", "position", 0), 3);
 		Assert.Equal(0, score.getMulti());
 	}
 
@@ -209,6 +212,14 @@ public class GameTests
 			Assert.True(Play.Script<bailCentral>("MainScriptController").isBailing);
 			Assert.Equal(key == "d" ? -90 : 90, balance.fallAngle);
 		}
+
+		// Met with the device tilted, that tilt is level: the roll drifts by chance alone, at most 1.6 degrees a frame.
+		Play.StartRound();
+		Spawn(0, "TestRail");
+		Play.Do("press 100 450", "wait 0.1", "tilt 0.1 0", "hit Character TestRail", "wait 0.1");
+		float roll = Play.Shown("SkaterModel", "euler", 0);
+		Play.Do("wait 0.2");
+		Assert.InRange((Play.Shown("SkaterModel", "euler", 0) - roll + 360) % 360, 0, 9.7f);
 	}
 
 	[Fact]
@@ -234,6 +245,11 @@ public class GameTests
 		Assert.Equal(0, score.getScore());
 		Assert.DoesNotContain("Bail", Play.Screen());
 		Assert.True(Play.TrackMoves());
+
+		Play.StartRound();
+		Play.Do("send Scripts Score.setScore 5", "send Scripts bailCentral.bails", "wait 2.1");
+		Assert.Equal(5, PlayerPrefs.GetInt("highScore"));
+		Assert.Equal(0, score.getScore());
 	}
 
 	[Fact]
@@ -319,7 +335,7 @@ public class GameTests
 		Play.Do("tilt 0.05 0", "wait 0.5", "tilt 0 0");
 		Assert.Equal(Play.Shown("Follow", "position", 0), Play.Shown("Sky", "position", 0), 2);
 		Assert.NotEqual(0, Play.Shown("Sign", "euler", 2));
-		Assert.DoesNotContain("offset (0, 0)", Play.Do("show Strip"));
+		Assert.Matches(@"offset \(0\.\d+, 0\)", Play.Do("show Strip"));
 		Assert.True(Play.Shown("Car", "position", 2) > 0);
 		Play.Do("hit ObstacleLane CarBumper", "wait 0.1");
 		Assert.Equal(-20, Play.Shown("Car", "position", 2), 0);
