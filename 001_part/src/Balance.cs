@@ -346,19 +346,16 @@ public class Balance : MonoBehaviour
 		{
 			rand *= -1;
 		}
-		// With overrideBail on, rotation happens only when x is at least both overrideMax and
-		// overrideMin, which with the defaults of 30 and 330 means 330 or more.
+		// With overrideBail on, rotation happens only while x is at most overrideMax or at least
+		// overrideMin, which with the defaults of 30 and 330 means within 30 of upright.
 		if (!this.overrideBail)
 		{
 			this.carl.transform.RotateAround(this.hPivot.transform.position, Vector3.forward, (rand + this.hAccel() * 4000) * Time.deltaTime * 2);
 			return;
 		}
-		if (this.carl.transform.eulerAngles.x >= this.overrideMax)
+		if (this.carl.transform.eulerAngles.x <= this.overrideMax || this.carl.transform.eulerAngles.x >= this.overrideMin)
 		{
-			if (this.carl.transform.eulerAngles.x >= this.overrideMin)
-			{
-				this.carl.transform.RotateAround(this.hPivot.transform.position, Vector3.forward, (rand + this.hAccel() * 4000) * Time.deltaTime * 2);
-			}
+			this.carl.transform.RotateAround(this.hPivot.transform.position, Vector3.forward, (rand + this.hAccel() * 4000) * Time.deltaTime * 2);
 		}
 	}
 
