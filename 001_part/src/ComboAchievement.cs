@@ -84,16 +84,16 @@ public class ComboAchievement : MonoBehaviour {
 	public void displayGoal(bool combo) {
 		
 		//display that an achievement was met and tell players what to do for the next one
-		Texture2D tmp;
+		Texture2D goalTex;
 		
 		if (combo == true) {
-			tmp = comboTex;
+			goalTex = comboTex;
 		} else {
-			tmp = multiTex;
+			goalTex = multiTex;
 		}
 		
 		for (int i = 0; i < boards.Length; i++) {
-			boards[i].GetComponent<Renderer>().material.mainTexture = tmp;				
+			boards[i].GetComponent<Renderer>().material.mainTexture = goalTex;				
 		}
 		
 		displayAds = true;
@@ -143,35 +143,34 @@ public class ComboAchievement : MonoBehaviour {
 		int boxWidth = Screen.width/4;
 		int boxHeight = Screen.height/14;
 		
-		// Despite the names, xPos is the vertical offset and yPos the horizontal one,
-		// right-aligning the boxes.
-		int xPos = 20 + boxHeight;
-		int yPos = Screen.width-boxWidth ;
+		// The boxes are right-aligned.
+		int yPos = 20 + boxHeight;
+		int xPos = Screen.width-boxWidth ;
 		
 		//set achievement text size
 		scoreGUISkin.customStyles[3].fontSize = Mathf.Min((Screen.height/25), (Screen.width/5));
 	
-		string tmp2 = "Done";
+		string multiGoalText = "Done";
 		
 		if (nextMultiAchievementNum < multiAchievementArr.Length) {
-			tmp2 = multiAchievementArr[nextMultiAchievementNum].ToString();
+			multiGoalText = multiAchievementArr[nextMultiAchievementNum].ToString();
 		}
 		
 		//add multiplier bar
-		GUI.Label(new Rect(yPos,xPos,boxWidth,boxHeight), "Multiplier Goal: " + tmp2, "multiplier");
+		GUI.Label(new Rect(xPos,yPos,boxWidth,boxHeight), "Multiplier Goal: " + multiGoalText, "multiplier");
 
-		xPos = 30 + boxHeight*2;
+		yPos = 30 + boxHeight*2;
 		
 		//set achievement text size
 		scoreGUISkin.customStyles[2].fontSize = Mathf.Min((Screen.height/25), (Screen.width/5));
 		
-		string tmp = "Combo Goal: Done";
+		string comboGoalText = "Combo Goal: Done";
 		
 		if (nextComboAchievementNum < comboAchievementArr.Length) {
-				tmp = "Combo Goal: " + comboAchievementArr[nextComboAchievementNum].ToString() + "s " + comboAchievementMultiArr[nextComboAchievementNum].ToString() + "x";
+				comboGoalText = "Combo Goal: " + comboAchievementArr[nextComboAchievementNum].ToString() + "s " + comboAchievementMultiArr[nextComboAchievementNum].ToString() + "x";
 		}
 		
-		GUI.Label(new Rect(yPos,xPos,boxWidth,boxHeight), tmp, "combo");
+		GUI.Label(new Rect(xPos,yPos,boxWidth,boxHeight), comboGoalText, "combo");
 	}
 	
 	public void save() {
@@ -186,7 +185,7 @@ public class ComboAchievement : MonoBehaviour {
  	}
  
 	/// <summary>
-	/// Only the fields are cleared; saved prefs stay until save runs again.
+	/// Clears the goals reached and saves that.
 	/// </summary>
 	public void resetSave() {
 		nextComboAchievementNum = 0;

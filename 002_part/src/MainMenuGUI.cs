@@ -127,12 +127,12 @@ public class MainMenuGUI : MonoBehaviour {
 		
 		int buttonLeftX = 0;
 		int buttonTopY = 0;
-		int buttonRatio = 5;
-		int buttonRatio2 = 10;
+		int buttonWidthRatio = 5;
+		int buttonHeightRatio = 10;
 		
-		int buttonWidth = Screen.width/buttonRatio;
+		int buttonWidth = Screen.width/buttonWidthRatio;
 		// Both sizes come from the screen width, so at 1000 wide the button is 200 by 100.
-		int buttonHeight = Screen.width/buttonRatio2; //both ratios are width now to keep square
+		int buttonHeight = Screen.width/buttonHeightRatio; //both ratios are width now to keep square
 		
 		if (GUI.Button (new Rect(buttonLeftX, buttonTopY, buttonWidth, buttonHeight), "back", "mainMenu")) {
 			setMainMenuActive();

@@ -34,15 +34,13 @@ public class optionsGUI : MonoBehaviour {
 	
 	void showColorSchemeChoice () {
 	
-		int width = (Screen.width/2);
-		int height = 100;
-		int left = 100;
-		int top = 200;
+		int left = (Screen.width/2);
+		int top = 100;
+		int width = 100;
+		int height = 200;
 		
 		string label = "Color Scheme:";
-		// Rect takes x, y, width, height, so this label sits at x = half the screen width, y =
-		// 100, with a 100 by 200 box.
-		GUI.Label(new Rect(width, height, left, top), label);
+		GUI.Label(new Rect(left, top, width, height), label);
 		
 	}
 	
@@ -56,9 +54,9 @@ public class optionsGUI : MonoBehaviour {
 	
 	void displayBG () {
 		optionsBGStyle.normal.background = optionsBG;
-		float buttonBGWidth = Screen.width;
-		float buttonBGHeight= Screen.height;
-		GUI.Label(new Rect(0, 0, buttonBGWidth, buttonBGHeight),
+		float backgroundWidth = Screen.width;
+		float backgroundHeight= Screen.height;
+		GUI.Label(new Rect(0, 0, backgroundWidth, backgroundHeight),
 		          string.Empty, optionsBGStyle);
 	}
 

@@ -42,23 +42,23 @@ public class splashScreen : MonoBehaviour {
 	
 	void OnGUI () {
 		BGStyle.normal.background = splashImage;
-		float buttonBGWidth = Screen.width;
-		float buttonBGHeight = Screen.height;
-		GUI.Label(new Rect(0, 0, buttonBGWidth, buttonBGHeight),
+		float backgroundWidth = Screen.width;
+		float backgroundHeight = Screen.height;
+		GUI.Label(new Rect(0, 0, backgroundWidth, backgroundHeight),
 		          string.Empty, BGStyle);
 
 		if (splashCompany) {
 		logoStyle.normal.background = companyLogoTex;
 			// The logo is a fifth of the screen in each direction and is centred.
-			GUI.Label (new Rect((Screen.width / 2) - (buttonBGWidth/5 / 2), 
-			                    (Screen.height / 2) - (buttonBGHeight/5 / 2), 
+			GUI.Label (new Rect((Screen.width / 2) - (backgroundWidth/5 / 2), 
+			                    (Screen.height / 2) - (backgroundHeight/5 / 2), 
 			                    (Screen.width/5), (Screen.height/5)), string.Empty, logoStyle);
 		}
 
 		if (splashGame) {
 			logoStyle.normal.background = gameLogoTex;
-			GUI.Label (new Rect((Screen.width / 2) - (buttonBGWidth/5 / 2), 
-			                    (Screen.height / 2) - (buttonBGHeight/5 / 2),
+			GUI.Label (new Rect((Screen.width / 2) - (backgroundWidth/5 / 2), 
+			                    (Screen.height / 2) - (backgroundHeight/5 / 2),
 			                    (Screen.width/5), (Screen.width/5*300/377)), string.Empty, logoStyle);
 		}
 	

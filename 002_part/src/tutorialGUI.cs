@@ -39,9 +39,9 @@ public class tutorialGUI : MonoBehaviour {
 	
 	void displayBG () {
 		tutorialBGStyle.normal.background = tutorialBG;
-		float buttonBGWidth = Screen.width;
-		float buttonBGHeight = Screen.height;
-		GUI.Label(new Rect(0, 0, buttonBGWidth, buttonBGHeight),
+		float backgroundWidth = Screen.width;
+		float backgroundHeight = Screen.height;
+		GUI.Label(new Rect(0, 0, backgroundWidth, backgroundHeight),
 		          string.Empty, tutorialBGStyle);
 	}
 
