@@ -70,12 +70,12 @@ public class Balance : MonoBehaviour
 
 	public virtual void setMaxHBal(object newVal)
 	{
-		this.maxHBal = (int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(newVal);
+		this.maxHBal = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(newVal);
 	}
 
 	public virtual void setMinHBal(object newVal)
 	{
-		this.minHBal = (int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(newVal);
+		this.minHBal = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(newVal);
 	}
 
 	/// <summary>
@@ -144,8 +144,8 @@ public class Balance : MonoBehaviour
 		style.normal.background = this.BGTexture;
 		if (this.bailing)
 		{
-			GUI.Label(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 50), (float)(Screen.height / 2 - 100), (float)100, (float)200), "Bail");
+			GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, style);
+			GUI.Label(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 100, 100, 200), "Bail");
 		}
 	}
 
@@ -165,12 +165,12 @@ public class Balance : MonoBehaviour
 	{
 		GUIStyle style = new GUIStyle();
 		style.normal.background = this.balanceBG;
-		int maxX = (int)Screen.width / 5;
-		int maxLeft = (int)(Screen.width / 2 - maxX / 2);
-		int topY = (int)Screen.height / 2;
-		int maxY = (int)Screen.height / 20;
-		GUI.Button(new Rect((float)maxLeft, (float)topY, (float)maxX, (float)maxY), string.Empty);
-		int scaledRot = (int)0;
+		int maxX = Screen.width / 5;
+		int maxLeft = Screen.width / 2 - maxX / 2;
+		int topY = Screen.height / 2;
+		int maxY = Screen.height / 20;
+		GUI.Button(new Rect(maxLeft, topY, maxX, maxY), string.Empty);
+		int scaledRot = 0;
 		// Euler angles run from 0 to 360; values above 180 are mapped to negatives, so 350 becomes
 		// -10.
 		if (this.carl.transform.eulerAngles.x <= 180)
@@ -183,31 +183,31 @@ public class Balance : MonoBehaviour
 		}
 		if (scaledRot > this.maxHBal)
 		{
-			scaledRot = (int)this.maxHBal;
+			scaledRot = this.maxHBal;
 		}
 		else
 		{
 			if (scaledRot < this.maxHBal * -1)
 			{
-				scaledRot = (int)this.maxHBal * (- 1);
+				scaledRot = this.maxHBal * -1;
 			}
 		}
 		style.normal.background = this.marker;
 		// Integer maths: with maxX 200 and maxHBal 30, 100/30 gives 3, so the marker moves in
 		// steps of 3 pixels per degree. A maxHBal of 0 divides by zero.
-		GUI.Label(new Rect((float)(maxLeft + maxX / 2 + maxX / 2 / this.maxHBal * scaledRot), topY, (float)(Screen.width / 100), maxY), string.Empty, style);
+		GUI.Label(new Rect(maxLeft + maxX / 2 + maxX / 2 / this.maxHBal * scaledRot, topY, Screen.width / 100, maxY), string.Empty, style);
 	}
 
 	public virtual void VbalanceGUI()
 	{
 		GUIStyle style = new GUIStyle();
 		style.normal.background = this.balanceBG;
-		int maxY = (int)Screen.width / 40;
-		int maxX = (int)Screen.width / 5;
-		int maxLeft = (int)(Screen.width / 2 - maxY / 2 - Screen.width / 10);
-		int topY = (int)Screen.height / 2;
-		GUI.Button(new Rect(maxLeft, topY, (float)maxY, (float)maxX), string.Empty);
-		int scaledRot = (int)0;
+		int maxX = Screen.width / 40;
+		int maxY = Screen.width / 5;
+		int maxLeft = Screen.width / 2 - maxX / 2 - Screen.width / 10;
+		int topY = Screen.height / 2;
+		GUI.Button(new Rect(maxLeft, topY, maxX, maxY), string.Empty);
+		int scaledRot = 0;
 		// Only angles above 180 are mapped to negatives; scaledRot stays 0 for z between 0 and
 		// 180.
 		if (this.transform.eulerAngles.z > 180)
@@ -216,13 +216,13 @@ public class Balance : MonoBehaviour
 		}
 		if (scaledRot > this.maxHBal)
 		{
-			scaledRot = (int)this.maxHBal;
+			scaledRot = this.maxHBal;
 		}
 		else
 		{
 			if (scaledRot < this.maxHBal * -1)
 			{
-				scaledRot = (int)this.maxHBal * (- 1);
+				scaledRot = this.maxHBal * -1;
 			}
 		}
 		style.normal.background = this.marker;
@@ -230,12 +230,12 @@ public class Balance : MonoBehaviour
 		{
 			if (this.transform.eulerAngles.z < 180)
 			{
-				GUI.Label(new Rect((int)maxLeft, topY + maxX / 2 - this.transform.eulerAngles.x / 45 * maxX - 10, (float)maxY, (float)(Screen.height / 50)), string.Empty, style);
+				GUI.Label(new Rect(maxLeft, topY + maxY / 2 - this.transform.eulerAngles.x / 45 * maxY - 10, maxX, Screen.height / 50), string.Empty, style);
 			}
 		}
 		// A pitch of 330 puts the marker at the bottom of the bar, and each 45 degrees above that
 		// moves it one full bar length.
-		GUI.Label(new Rect((int)maxLeft, topY + maxX - (this.transform.eulerAngles.x - 330) / 45 * maxX, (float)maxY, (float)10), string.Empty, style);
+		GUI.Label(new Rect(maxLeft, topY + maxY - (this.transform.eulerAngles.x - 330) / 45 * maxY, maxX, 10), string.Empty, style);
 	}
 
 	public virtual void setVBalance(bool balSet)
@@ -359,12 +359,12 @@ public class Balance : MonoBehaviour
 		}
 	}
 
-	public virtual void HexternalRotate(Single val)
+	public virtual void HexternalRotate(float val)
 	{
 		this.carl.transform.RotateAround(this.hPivot.transform.position, Vector3.forward, val * Time.deltaTime * 2);
 	}
 
-	public virtual void VexternalRotate(Single val)
+	public virtual void VexternalRotate(float val)
 	{
 		// Moves a fraction Time.deltaTime*2 of the way toward the target, so at 30 fps about 0.067
 		// of val is applied per frame.
@@ -377,8 +377,7 @@ public class Balance : MonoBehaviour
 	public virtual void vVariation()
 	{
 		int rand = 15;
-		int left = (int)0;
-		rand = UnityEngine.Random.Range(left, rand);
+		rand = UnityEngine.Random.Range(0, rand);
 		if (this.transform.eulerAngles.x >= 180 || this.transform.eulerAngles.x <= 1)
 		{
 			rand *= -1;
@@ -392,22 +391,20 @@ public class Balance : MonoBehaviour
 	public virtual void bail(int direction)
 	{
 		this.recoverable = false;
-		int bailDirection = direction;
 		// Direction 0 falls to -90 and 1 to +90; any other value keeps the previous fallAngle.
-		if (bailDirection == 0)
+		if (direction == 0)
 		{
-			this.fallAngle = (int)-90;
+			this.fallAngle = -90;
 		}
 		else
 		{
-			if (bailDirection == 1)
+			if (direction == 1)
 			{
-				this.fallAngle = (int)90;
+				this.fallAngle = 90;
 			}
 		}
 		this.horizontalBalance = false;
 		this.verticalBalance = false;
-		PlatformMovement pm = (PlatformMovement)GameObject.FindWithTag("MainScriptController").GetComponent("PlatformMovement");
 		bailCentral bc = (bailCentral)GameObject.FindWithTag("MainScriptController").GetComponent("bailCentral");
 		// The coroutine runs on this component, so it stops if this object is disabled.
 		this.StartCoroutine(bc.bail());
@@ -416,7 +413,7 @@ public class Balance : MonoBehaviour
 
 	public virtual void reset()
 	{
-		this.transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
+		this.transform.eulerAngles = new Vector3(0, 0, 0);
 		this.horizontalBalance = false;
 		this.verticalBalance = false;
 		this.recoverable = true;

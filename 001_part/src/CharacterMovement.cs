@@ -114,20 +114,20 @@ public class CharacterMovement : MonoBehaviour {
 		if (transform.position.x + .5f*ac < max && transform.position.x + .5f*ac > min) {
 			// Lerp with t = deltaTime only moves a small fraction of the way each frame, so the
 			// drift toward the target is gradual and never overshoots.
-			float lerpObject1 = Mathf.Lerp(transform.position.x, transform.position.x + .5f*ac, Time.deltaTime * 1);
+			float newX = Mathf.Lerp(transform.position.x, transform.position.x + .5f*ac, Time.deltaTime * 1);
 			pos = transform.position;
-			pos.x = lerpObject1;
+			pos.x = newX;
 			transform.position = pos;
 		} else { 
 			if (transform.position.x + .5f*ac > max) {
-				float lerpObject2 = Mathf.Lerp(transform.position.x, max, Time.deltaTime * 1);
+				float newX = Mathf.Lerp(transform.position.x, max, Time.deltaTime * 1);
 				pos = transform.position;
-				pos.x = lerpObject2;
+				pos.x = newX;
 				transform.position = pos;
 				} else {
-					float lerpObject3 = Mathf.Lerp(transform.position.x, min, Time.deltaTime * 1);
+					float newX = Mathf.Lerp(transform.position.x, min, Time.deltaTime * 1);
 					pos = transform.position;
-					pos.x = lerpObject3;
+					pos.x = newX;
 					transform.position = pos;
 				}
 			}	
@@ -135,14 +135,14 @@ public class CharacterMovement : MonoBehaviour {
 		// Second pass pulls x back in if it already sits outside max/min, which the first block
 		// alone would not correct.
 		if (transform.position.x > max) {
-			float lerpObjectLast = Mathf.Lerp(transform.position.x, max, Time.deltaTime * 1);
+			float newX = Mathf.Lerp(transform.position.x, max, Time.deltaTime * 1);
 			pos = transform.position;
-			pos.x = lerpObjectLast;
+			pos.x = newX;
 			transform.position = pos;
 		} else if (transform.position.x < min) {
-			float lerpObjectLast2 = Mathf.Lerp(transform.position.x, min, Time.deltaTime * 1);
+			float newX = Mathf.Lerp(transform.position.x, min, Time.deltaTime * 1);
 			pos = transform.position;
-			pos.x = lerpObjectLast2;
+			pos.x = newX;
 			transform.position = pos;
 		}
 	}
@@ -188,13 +188,13 @@ public class CharacterMovement : MonoBehaviour {
 		// below.
 		ac = Accel();
 
-		float tim = 0.0f;
+		float tiltScale = 0.0f;
 			// Right tilt is scaled twice as hard as left: ac 0.1 gives 25 degrees, ac -0.1 gives
 			// -12.5.
 			if (ac > 0) {
-				tim = 250;
+				tiltScale = 250;
 			} else {
-				tim = 125;
+				tiltScale = 125;
 			}
 			
 			Vector3 angles = transform.eulerAngles;
@@ -205,7 +205,7 @@ public class CharacterMovement : MonoBehaviour {
 			} else if (ac < 0 && ac > -.02f) {
 				angles.y = 0;
 			} else {
-				angles.y = ac*tim;
+				angles.y = ac*tiltScale;
 			}
 			transform.eulerAngles = angles;
 			
@@ -239,9 +239,9 @@ public class CharacterMovement : MonoBehaviour {
 		if (isJumping == true) {
 			// Each frame rises a deltaTime*10 share of 2.5 units above the current height until
 			// jumpTime has passed.
-			float lerpObject = Mathf.Lerp(transform.position.y, transform.position.y + 2.5f, Time.deltaTime * (10));
+			float newY = Mathf.Lerp(transform.position.y, transform.position.y + 2.5f, Time.deltaTime * (10));
 			Vector3 jumpPos = transform.position;
-	    	jumpPos.y = lerpObject;
+	    	jumpPos.y = newY;
 	    	transform.position = jumpPos;
 	    	timeJumping = timeJumping + Time.deltaTime;
 	    	
@@ -295,8 +295,8 @@ public class CharacterMovement : MonoBehaviour {
 			
 			GameObject script = GameObject.FindWithTag("MainScriptController");
 			// A new jump always ends manualing and re-enables grinding.
-			Manual jumpBoolScript = (Manual)script.GetComponent("Manual");
-			jumpBoolScript.setManualingFalse();
+			Manual manualScript = (Manual)script.GetComponent("Manual");
+			manualScript.setManualingFalse();
 			
 			//also allow the character to grind after a jump
 			GameObject script2 = GameObject.FindWithTag("MainScriptController");
@@ -309,10 +309,9 @@ public class CharacterMovement : MonoBehaviour {
 	//if they can grind, where s/he is, etc
 
 	public void OnCollisionEnter (Collision theCollision){	/* THIS IS THE BASIC ONE FOR ALL THE RAMPS */
-		bool aboveGround = true;
 		if(theCollision.gameObject.name == "Floor" && canFreeze == true){
-			Grind grindingBool = (Grind)GameObject.FindWithTag("MainScriptController").GetComponent("Grind");
-			grindingBool.setGrindPressed(false);
+			Grind grindScript = (Grind)GameObject.FindWithTag("MainScriptController").GetComponent("Grind");
+			grindScript.setGrindPressed(false);
 			// Pitch at or above 330 is left alone and skips the combo handling and angle reset.
 			if (transform.eulerAngles.x >= 330) {
 				//is just in the Yell Loop, stay turned
@@ -328,11 +327,11 @@ public class CharacterMovement : MonoBehaviour {
 				angles.y = correctYAngle;
 				transform.eulerAngles = angles;
 				
-				Manual script1 = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
+				Manual manualScript = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
 				// A queued manual carries the combo on landing; otherwise the combo ends and the
 				// score is checked.
-				if (script1.quedManual() == aboveGround) {
-					script1.setManualingTrue();
+				if (manualScript.quedManual()) {
+					manualScript.setManualingTrue();
 				} else {
 				//pretty ugly, but necessary for endCombo outside a Combo
 					endCombo();
@@ -351,28 +350,27 @@ public class CharacterMovement : MonoBehaviour {
 	
 	//if not Manualing, reset combo to 0
 	public void endCombo() {
-		Manual script1 = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
-		Score scoreAdd = (Score)GameObject.FindWithTag("MainScriptController").GetComponent("Score");
-		scoreAdd.setMulti(0);
-		script1.setManualingFalse();
+		Manual manualScript = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
+		Score scoreScript = (Score)GameObject.FindWithTag("MainScriptController").GetComponent("Score");
+		scoreScript.setMulti(0);
+		manualScript.setManualingFalse();
 		
 		//check for a new highScore
-		highScore highScore_script = (highScore)GameObject.FindWithTag("MainScriptController").GetComponent("highScore");
-		highScore_script.checkNewScore(scoreAdd.getScore());
+		highScore highScoreScript = (highScore)GameObject.FindWithTag("MainScriptController").GetComponent("highScore");
+		highScoreScript.checkNewScore(scoreScript.getScore());
 		
 	}
 
 	public void OnCollisionStay (Collision theCollision){	/* THIS IS THE BASIC ONE FOR ALL THE RAMPS */
-		bool aboveGround = true;
 		// Grounded is set on any contact, not just the Floor, unlike OnCollisionEnter.
 		grounded = true;
 		if(theCollision.gameObject.name == "Floor"){
-			Grind grindingBool = (Grind)GameObject.FindWithTag("MainScriptController").GetComponent("Grind");
-			grindingBool.setGrindPressed(false);
+			Grind grindScript = (Grind)GameObject.FindWithTag("MainScriptController").GetComponent("Grind");
+			grindScript.setGrindPressed(false);
 			
-			Manual script1 = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
-			if (script1.quedManual() == aboveGround) {
-				script1.setManualingTrue();
+			Manual manualScript = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
+			if (manualScript.quedManual()) {
+				manualScript.setManualingTrue();
 			}
 		}
 

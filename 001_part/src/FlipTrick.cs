@@ -77,10 +77,8 @@ public class FlipTrick : MonoBehaviour {
 	}
 	
 	public void alertGrounded() {
-		bool allowed = true;
-		
 		// Landing while still vulnrable triggers a bail and clears the flag so it bails once.
-		if (vulnrable == allowed) {
+		if (vulnrable) {
 			vulnrable = false;
 			bailCentral bailScript = (bailCentral)GetComponent("bailCentral");
 			StartCoroutine(bailScript.bail());

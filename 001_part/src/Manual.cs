@@ -48,13 +48,12 @@ public class Manual : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI () {
-		bool b = true;
 		GUI.skin = playerButtons;
 		playerButtons.button.fontSize = Screen.height / 15;//standard font size
 		// The click is ignored while already manualing, so a manual can only be queued when none
 		// is running.
 		if (GUI.Button(new Rect(Screen.width / 20, Screen.height - (Screen.height / 5) - (Screen.height / 20), Screen.width/5, Screen.height/5), manualImage) && !manualing)  manualQued = true;//only manual if you are not manual. Case where you hit grind to early
-		if (manualQued == b) {
+		if (manualQued) {
 			playerButtons.customStyles[0].fontSize = Screen.height / 30;
 			GUI.Label(new Rect(30, Screen.height/2,150,100), "Manual ready", "manual");
 		}
@@ -71,18 +70,12 @@ public class Manual : MonoBehaviour {
 	public virtual void setManualingFalse () {
 		Balance bal = (Balance) GameObject.FindWithTag("Player").GetComponent("Balance");
 		bal.setVBalance(false);
-		float angleVert;
-		{
-			Vector3 temp_rotation = ((Transform)characterObject.transform.parent).transform.eulerAngles;
-			temp_rotation.x = (angleVert = 0);
-			((Transform)characterObject.transform.parent).transform.eulerAngles = temp_rotation;
-		}
-		float angleHoriz;
-		{
-			Vector3 temp_rotation = board.transform.eulerAngles;
-			temp_rotation.z = (angleHoriz = 0);
-			board.transform.eulerAngles = temp_rotation;
-		}
+		Vector3 angles = characterObject.transform.parent.eulerAngles;
+		angles.x = 0;
+		characterObject.transform.parent.eulerAngles = angles;
+		angles = board.transform.eulerAngles;
+		angles.z = 0;
+		board.transform.eulerAngles = angles;
 		manualing = false;
 	}
 	

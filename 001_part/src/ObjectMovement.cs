@@ -18,19 +18,16 @@ public class ObjectMovement : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		for (int i = 0; i < objectsArr.Length; i = i + 1) {
-			float newZ;
-			{
-				Vector3 temp_position = objectsArr[i].transform.position;
-				temp_position.z = newZ = objectsArr[i].transform.position.z + Time.deltaTime * speed;
-				objectsArr[i].transform.position = temp_position;
-			}
+			Vector3 position = objectsArr[i].transform.position;
+			position.z = objectsArr[i].transform.position.z + Time.deltaTime * speed;
+			objectsArr[i].transform.position = position;
 		}
 	}
 	
 	public virtual void moveObject (GameObject hit) {
 		// Recycles the parent of the hit collider, so the colliding object must be a child whose
 		// parent is the whole obstacle.
-		hit = ((GameObject)((Transform)hit.transform.parent).gameObject);
+		hit = hit.transform.parent.gameObject;
 		hit.transform.position = spawnPoint.transform.position;
 		Debug.Log("objectsMoved");
 	}

@@ -32,21 +32,17 @@ public class RailScript : MonoBehaviour {
 	/// Grinding ends as soon as the grind button is released or the character reports jumping.
 	/// </summary>
 	public virtual void Update () {
-		bool inAir = true;//if we are not in the air then we are railing
 		GameObject mainController = GameObject.FindWithTag("MainScriptController");//need this becuase not in prefab
 		Grind grind = (Grind) mainController.GetComponent("Grind");//need this
 		CharacterMovement cm = (CharacterMovement) characterObject.transform.parent.gameObject.GetComponent("CharacterMovement");
 		if (!grind.getGrindPressed()) grindActive = false;//if grind button no longer pressed we are not railing
-		else if(cm.getJumping() == inAir) grindActive = false;//we left the board
+		else if(cm.getJumping()) grindActive = false;//we left the board
 		// While grinding, the character's height is held at the minHeight marker each frame so it
 		// stays on the rail.
 		if (grindActive) {
-			float newY;
-			{
-				Vector3 temp_position = characterObject.transform.position;
-				temp_position.y = newY = minHeight.transform.position.y;
-				characterObject.transform.position = temp_position;
-			}
+			Vector3 position = characterObject.transform.position;
+			position.y = minHeight.transform.position.y;
+			characterObject.transform.position = position;
 		}
 	}
 	
@@ -76,45 +72,27 @@ public class RailScript : MonoBehaviour {
 					// A character at a greater x than the rail counts as hitting the left end and
 					// snaps to the left attach point; otherwise it uses the right one.
 					if (theCollision.gameObject.transform.position.x > transform.position.x) {//hit left end
-						float newAngleY;
-						{
-							Vector3 temp_rotation = theCollision.gameObject.transform.eulerAngles;
-							temp_rotation.y = newAngleY = 0;
-							theCollision.gameObject.transform.eulerAngles = temp_rotation;
-						}
-						float newY;
-						{
-							Vector3 temp_position = theCollision.gameObject.transform.position;
-							temp_position.y = newY = leftAttachPoint.transform.position.y;
-							theCollision.gameObject.transform.position = temp_position;
-						}
-						float newX;
-						{
-							Vector3 temp_position = theCollision.gameObject.transform.position;
-							temp_position.x = newX = leftAttachPoint.transform.position.x;
-							theCollision.gameObject.transform.position = temp_position;
-						}
+						Vector3 angles = theCollision.gameObject.transform.eulerAngles;
+						angles.y = 0;
+						theCollision.gameObject.transform.eulerAngles = angles;
+						Vector3 position = theCollision.gameObject.transform.position;
+						position.y = leftAttachPoint.transform.position.y;
+						theCollision.gameObject.transform.position = position;
+						position = theCollision.gameObject.transform.position;
+						position.x = leftAttachPoint.transform.position.x;
+						theCollision.gameObject.transform.position = position;
 						leftAnim();
 					}
 					else {//hit from right
-						float newAngleY;
-						{
-							Vector3 temp_rotation = theCollision.gameObject.transform.eulerAngles;
-							temp_rotation.y = newAngleY = 0;
-							theCollision.gameObject.transform.eulerAngles = temp_rotation;
-						}
-						float newY;
-						{
-							Vector3 temp_position = theCollision.gameObject.transform.position;
-							temp_position.y = newY = rightAttachPoint.transform.position.y;
-							theCollision.gameObject.transform.position = temp_position;
-						}
-						float newX;
-						{
-							Vector3 temp_position = theCollision.gameObject.transform.position;
-							temp_position.x = newX = rightAttachPoint.transform.position.x;
-							theCollision.gameObject.transform.position = temp_position;
-						}
+						Vector3 angles = theCollision.gameObject.transform.eulerAngles;
+						angles.y = 0;
+						theCollision.gameObject.transform.eulerAngles = angles;
+						Vector3 position = theCollision.gameObject.transform.position;
+						position.y = rightAttachPoint.transform.position.y;
+						theCollision.gameObject.transform.position = position;
+						position = theCollision.gameObject.transform.position;
+						position.x = rightAttachPoint.transform.position.x;
+						theCollision.gameObject.transform.position = position;
 						rightAnim();
 					}
 					// Returning here skips the failed-grind rebound below.
@@ -126,7 +104,7 @@ public class RailScript : MonoBehaviour {
 			grindPressed = false;//was not in time pressed
 			// A new Rebound component is added on every failed contact, with twice reboundAmount
 			// (0.4 by default).
-			Rebound reb = (Rebound) gameObject.AddComponent<Rebound>();
+			Rebound reb = gameObject.AddComponent<Rebound>();
 			reb.setReboundAmount(2* reboundAmount);
 		}
 	}
@@ -150,18 +128,14 @@ public class RailScript : MonoBehaviour {
 			grindActive = false;
 			Balance bal = (Balance) GameObject.FindWithTag("Player").GetComponent("Balance");
 			bal.setHBalance(false);//level out vertically
-			Rebound reb = (Rebound) gameObject.AddComponent<Rebound>();
+			Rebound reb = gameObject.AddComponent<Rebound>();
 			reb.setReboundAmount(-3 * reboundAmount);
-			{
-				Vector3 temp_rotation = theCollision.gameObject.transform.eulerAngles;
-				temp_rotation.z = 0;
-				theCollision.gameObject.transform.eulerAngles = temp_rotation;
-			}
-			{
-				Vector3 temp_rotation = characterObject.transform.eulerAngles;
-				temp_rotation.z = 0;
-				characterObject.transform.eulerAngles = temp_rotation;
-			}
+			Vector3 angles = theCollision.gameObject.transform.eulerAngles;
+			angles.z = 0;
+			theCollision.gameObject.transform.eulerAngles = angles;
+			angles = characterObject.transform.eulerAngles;
+			angles.z = 0;
+			characterObject.transform.eulerAngles = angles;
 		}
 	}
 	
@@ -179,20 +153,16 @@ public class RailScript : MonoBehaviour {
 			grind.setGrindEnabled(false);//disable grind button
 			// Clearing pressed here means the player must press grind again for the next rail.
 			grind.setGrindPressed(false);//set grind to pressed to exited
-			{
-				Vector3 temp_rotation = theCollision.gameObject.transform.eulerAngles;
-				temp_rotation.z = 0;
-				theCollision.gameObject.transform.eulerAngles = temp_rotation;
-			}
+			Vector3 angles = theCollision.gameObject.transform.eulerAngles;
+			angles.z = 0;
+			theCollision.gameObject.transform.eulerAngles = angles;
 		}
 	}
 	
 	public virtual void leftAnim () {
-		{
-			Vector3 temp_position = characterObject.transform.position;
-			temp_position.x = leftAttachPoint.transform.position.x;
-			characterObject.transform.position = temp_position;
-		}
+		Vector3 position = characterObject.transform.position;
+		position.x = leftAttachPoint.transform.position.x;
+		characterObject.transform.position = position;
 		characterObject.GetComponent<Animation>().Play(leftJumpAnimation.name);
 		board.GetComponent<Animation>().Play(leftBoardAnimation.name);
 	}
@@ -204,21 +174,17 @@ public class RailScript : MonoBehaviour {
 	}
 	
 	public virtual void rightAnim () {
-		{
-			Vector3 temp_position = characterObject.transform.position;
-			temp_position.x = rightAttachPoint.transform.position.x;
-			characterObject.transform.position = temp_position;
-		}
+		Vector3 position = characterObject.transform.position;
+		position.x = rightAttachPoint.transform.position.x;
+		characterObject.transform.position = position;
 		characterObject.GetComponent<Animation>().Play(rightJumpAnimation.name);
 		board.GetComponent<Animation>().Play(rightBoardAnimation.name);
 	}
 	
 	public virtual void noseAnim () {
-		{
-			Vector3 temp_position = characterObject.transform.position;
-			temp_position.x = noseAttachPoint.transform.position.x;
-			characterObject.transform.position = temp_position;
-		}
+		Vector3 position = characterObject.transform.position;
+		position.x = noseAttachPoint.transform.position.x;
+		characterObject.transform.position = position;
 		characterObject.GetComponent<Animation>().Play(noseAnimation.name);
 		board.GetComponent<Animation>().Play(noseBoardAnimation.name);
 	}

@@ -26,7 +26,6 @@ public class RampScript : MonoBehaviour {
 	}
 	
 	public virtual void OnCollisionEnter (Collision theCollision) {
-		BoxCollider boxC = (BoxCollider) gameObject.GetComponent("BoxCollider");
 		// Matches by object name (CenterBoard by default), so renaming that object disables the
 		// ramp animation.
 		if (theCollision.gameObject.name == charName) {
@@ -47,9 +46,7 @@ public class RampScript : MonoBehaviour {
 	}
 	
 	public virtual void animChar (GameObject characterObject) {
-		{
-			characterAnimObj.GetComponent<Animation>().Play(rampAnim.name);
-			board.GetComponent<Animation>().Play(boardAnim.name);
-		}
+		characterAnimObj.GetComponent<Animation>().Play(rampAnim.name);
+		board.GetComponent<Animation>().Play(boardAnim.name);
 	}
 }

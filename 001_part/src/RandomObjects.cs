@@ -26,18 +26,15 @@ public class RandomObjects : MonoBehaviour {
 	
 	public virtual void placeTutorialObject () {
 		GameObject build = (GameObject)GameObject.Instantiate(tutorialObject, tutorialObjectSpawn.transform.position, Quaternion.identity);
-		objectProperties n = (objectProperties) build.GetComponent("objectProperties");
-		nextZPos = n.getZSize();
+		objectProperties properties = (objectProperties) build.GetComponent("objectProperties");
+		nextZPos = properties.getZSize();
 		// Each object is pushed past the previous one by the previous and new z sizes, e.g. a
 		// previous position of 10 with sizes 4 and 6 puts the new one at 20.
-		float newVZ = previousPos + nextZPos + previousZPos;//add back the part of next platform pushing into the most recent platform before setting next z pos.
-		float newZ;
-		{
-			Vector3 temp_position = build.transform.position;
-			temp_position.z = newZ = newVZ;
-			build.transform.position = temp_position;
-		}
-		previousSize = (int) n.getZSize();
+		float newZ = previousPos + nextZPos + previousZPos;//add back the part of next platform pushing into the most recent platform before setting next z pos.
+		Vector3 position = build.transform.position;
+		position.z = newZ;
+		build.transform.position = position;
+		previousSize = (int) properties.getZSize();
 		lastObject = build;
 		previousZPos = nextZPos;
 		previousPos = build.transform.position.z;
@@ -48,16 +45,13 @@ public class RandomObjects : MonoBehaviour {
 	
 	public virtual void placeRandomObjects () {
 		GameObject build = (GameObject) GameObject.Instantiate(getRandomPrefab(), new Vector3(getRandomXPos(), yPos, 0), Quaternion.identity);
-		objectProperties n = (objectProperties) build.GetComponent("objectProperties");
-		nextZPos = n.getZSize();
-		float newVZ = previousPos + nextZPos + previousZPos;//add back the part of next platform pushing into the most recent platform before setting next z pos.
-		float newZ;
-		{
-			Vector3 temp_position = build.transform.position;
-			temp_position.z = newZ = newVZ;
-			build.transform.position = temp_position;
-		}
-		previousSize = (int) n.getZSize();
+		objectProperties properties = (objectProperties) build.GetComponent("objectProperties");
+		nextZPos = properties.getZSize();
+		float newZ = previousPos + nextZPos + previousZPos;//add back the part of next platform pushing into the most recent platform before setting next z pos.
+		Vector3 position = build.transform.position;
+		position.z = newZ;
+		build.transform.position = position;
+		previousSize = (int) properties.getZSize();
 		lastObject = build;
 		previousZPos = nextZPos;
 		previousPos = build.transform.position.z;
@@ -119,12 +113,9 @@ public class RandomObjects : MonoBehaviour {
 	}
 	
 	public virtual void resetPositions () {
-		float newZ;
-		{
-			Vector3 temp_position = GameObject.FindWithTag("Base").transform.position;
-			temp_position.z = newZ = 0;
-			GameObject.FindWithTag("Base").transform.position = temp_position;
-		}
+		Vector3 position = GameObject.FindWithTag("Base").transform.position;
+		position.z = 0;
+		GameObject.FindWithTag("Base").transform.position = position;
 		previousPos = 0;
 		previousZPos = 0;
 	}
