@@ -23,7 +23,7 @@ public class EndTutorial : MonoBehaviour {
         this.implement();
     }
     public  void implement() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
         mainTut.pauseGame(true);
         this.alive = true;

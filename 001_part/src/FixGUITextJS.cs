@@ -17,7 +17,7 @@ public class FixGUITextJS : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		(this.gameObject.GetComponent<GUIText>() as GUIText).text = ArabicSupport.ArabicFixer.Fix(this.text, this.tashkeel, this.hinduNumbers);
+		this.gameObject.GetComponent<GUIText>().text = ArabicSupport.ArabicFixer.Fix(this.text, this.tashkeel, this.hinduNumbers);
 	}
 
 	public virtual void Update()

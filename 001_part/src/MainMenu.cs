@@ -34,7 +34,6 @@ public class MainMenu : MonoBehaviour {
 	/// draws nothing.
 	/// </summary>
 	public virtual void OnGUI () {
-		int activeMenuNum = this.activeMenuNum;
 		if (activeMenuNum == 0) displayButtons(); 
 		else if (activeMenuNum == 1) displayOptionPage();
 		else if (activeMenuNum == 2) howToPlay();

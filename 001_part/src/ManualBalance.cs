@@ -30,7 +30,6 @@ public class ManualBalance : MonoBehaviour {
             // Between 180 and 340 degrees, the character is tipped 1 degree per frame around
             // hPivot, nudging it toward the target range.
             if ((angle > 180) && (angle < 340)) this.character.transform.RotateAround(this.hPivot.transform.position, Vector3.right, 1);
-            mainTutorial mainTut;
             // z is locked to startPos every frame, so the character cannot travel along the rail
             // during this step.
             this.character.transform.position = new Vector3((this.character.transform.position.x), (this.character.transform.position.y), this.startPos.transform.position.z);
@@ -40,7 +39,7 @@ public class ManualBalance : MonoBehaviour {
             {
                 //if the requirements are correct the player can complete the task and moves on from the manual tutorial
                 this.alive = false;
-                mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+                mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
                 mainTut.hideMessage();
                 mainTut.pauseGame(false);
                 Object.Destroy(this.gameObject);
@@ -50,13 +49,13 @@ public class ManualBalance : MonoBehaviour {
     public  void implement() {
         this.alive = true;
         this.pauseGame();
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
-        Balance mscriptB = (Balance)(this.mainScriptHolder.GetComponent("Balance"));
+        Balance mscriptB = (Balance)this.mainScriptHolder.GetComponent("Balance");
         mscriptB.enabled = true;
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {

@@ -19,7 +19,7 @@ public class TapManual : MonoBehaviour {
         if (this.alive && this.completed())
         {
             this.alive = false;
-            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+            mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
             mainTut.hideMessage();
             mainTut.pauseGame(false);
             // Destroying the trigger stops further collisions from pausing the game again.
@@ -29,13 +29,13 @@ public class TapManual : MonoBehaviour {
     public  void implement() {
         this.alive = true;
         this.pauseGame();
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
-        Manual mscriptM = (Manual)(this.mainScriptHolder.GetComponent("Manual"));
+        Manual mscriptM = (Manual)this.mainScriptHolder.GetComponent("Manual");
         mscriptM.enabled = true;
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {
@@ -43,7 +43,7 @@ public class TapManual : MonoBehaviour {
     }
     public  bool completed() {
         // The Manual component must be on mainScriptHolder. Its queued state is read each frame.
-        Manual man = (Manual)(this.mainScriptHolder.GetComponent("Manual"));
+        Manual man = (Manual)this.mainScriptHolder.GetComponent("Manual");
         return man.quedManual();
     }
 }

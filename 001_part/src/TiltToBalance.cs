@@ -23,9 +23,6 @@ public class TiltToBalance : MonoBehaviour {
     public  void Start() {
     }
     public  void Update() {
-        float x = this.character.transform.position.x;
-        float y = this.character.transform.position.y;
-        float originalZ = this.character.transform.position.z;
         if (this.alive)
         {
             float angle = this.character.transform.eulerAngles.x;
@@ -43,7 +40,6 @@ public class TiltToBalance : MonoBehaviour {
                 this.character.transform.RotateAround(this.hPivot.transform.position, Vector3.back, 1);
                 Debug.Log("Other");
             }
-            mainTutorial mainTut;
             // timeStart is truncated to whole seconds, so the real wait can be up to a second
             // longer than MIN_TIME. With 25, starting at 10.7 s unlocks after 35 s.
             if ((Time.time - this.timeStart) > this.MIN_TIME)
@@ -52,8 +48,8 @@ public class TiltToBalance : MonoBehaviour {
                 {
                     Debug.Log("here");
                     this.alive = false;
-                    ((Balance)(this.mainScriptHolder.GetComponent("Balance"))).setHBalance(false);
-                    mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+                    ((Balance)this.mainScriptHolder.GetComponent("Balance")).setHBalance(false);
+                    mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
                     mainTut.hideMessage();
                     mainTut.pauseGame(false);
                     Object.Destroy(this.gameObject);
@@ -64,18 +60,16 @@ public class TiltToBalance : MonoBehaviour {
     public  void implement() {
         this.timeStart = (int)Time.time;
         this.pauseGame();
-        float xBalance = this.character.transform.position.x;
-        mainTutorial mainTut;
         // Only x is forced to -30 degrees. Unity stores this as 330, which falls in the 180 to 342
         // band above.
         this.character.transform.eulerAngles = new Vector3(-30, this.character.transform.eulerAngles.y, this.character.transform.eulerAngles.z);
-        mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
-        ((Balance)(this.mainScriptHolder.GetComponent("Balance"))).setHBalance(true);
+        ((Balance)this.mainScriptHolder.GetComponent("Balance")).setHBalance(true);
         this.alive = true;
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {

@@ -20,7 +20,7 @@ public class TutorialFlipTrick : MonoBehaviour {
         if (this.alive && this.completed())
         {
             this.alive = false;
-            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+            mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
             mainTut.hideMessage();
             mainTut.pauseGame(false);
             // The trigger is removed so the step cannot restart.
@@ -30,21 +30,21 @@ public class TutorialFlipTrick : MonoBehaviour {
     public  void implement() {
         this.alive = true;
         this.pauseGame();
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
         // FlipTrick is switched on here, so its input only works from this point of the tutorial.
-        FlipTrick mscriptF = (FlipTrick)(this.mainScriptHolder.GetComponent("FlipTrick"));
+        FlipTrick mscriptF = (FlipTrick)this.mainScriptHolder.GetComponent("FlipTrick");
         mscriptF.enabled = true;
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {
         this.implement();
     }
     public  bool completed() {
-        FlipTrick ft = (FlipTrick)(this.mainScriptHolder.GetComponent("FlipTrick"));
+        FlipTrick ft = (FlipTrick)this.mainScriptHolder.GetComponent("FlipTrick");
         return ft.getVulnrable();
     }
 }

@@ -30,7 +30,7 @@ public class bailCentral : MonoBehaviour {
         // Start requires an object tagged MainScriptController carrying a Score component;
         // otherwise scoreScript stays null and the bail label's score lookup fails.
         scriptHolder = GameObject.FindWithTag("MainScriptController");
-        scoreScript = ((Score)(scriptHolder.GetComponent("Score")));
+        scoreScript = (Score)scriptHolder.GetComponent("Score");
     }
 
     //run per frame
@@ -51,10 +51,10 @@ public class bailCentral : MonoBehaviour {
             GUIStyle tempStyle = new GUIStyle();
 
             //set the tempStyle bg to be the Texture selected
-            tempStyle.normal.background = (BGTexture);
+            tempStyle.normal.background = BGTexture;
 
             //set the general skins font size to window width divided by 15
-            GUI.skin = (bailSkin);
+            GUI.skin = bailSkin;
             // The font size is written into the shared bailSkin asset, so it persists for every
             // user of that skin. For example, a 1920-pixel-wide screen gives 128.
             bailSkin.label.fontSize = (Screen.width / 15);
@@ -81,21 +81,13 @@ public class bailCentral : MonoBehaviour {
 
         //use character to deactivate platform, balance, grind, and railing
         //turn off railing
-        CharacterMovement charMoveScript = ((CharacterMovement)(charObj.GetComponent("CharacterMovement")));
+        CharacterMovement charMoveScript = (CharacterMovement)charObj.GetComponent("CharacterMovement");
         // Railing and freezing are turned off before the one-second fall so the character can drop
         // freely.
         charMoveScript.setRailing(false);
 
         //cant freeze
         charMoveScript.setCanFreeze(false);
-
-        //disable balance script
-        Balance balanceScript = ((Balance)(charObj.GetComponent("Balance")));
-
-        //load grind script
-        GameObject mainObj = GameObject.FindWithTag("MainScriptController");
-        // This grind lookup is not used within bail; endBail fetches Grind again itself.
-        Grind grindScript = ((Grind)(mainObj.GetComponent("Grind")));
 
         //turn on rigidbody constraints to stop rotation around the y and z axes
         charObj.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
@@ -110,7 +102,7 @@ public class bailCentral : MonoBehaviour {
     //reset the character after some time has passed
     public virtual IEnumerator endBail () {
         //set the manual to false if they are manualing
-        Manual manuelScript = ((Manual)(GameObject.FindWithTag("MainScriptController").GetComponent("Manual")));
+        Manual manuelScript = (Manual)GameObject.FindWithTag("MainScriptController").GetComponent("Manual");
         // Any manual is ended first so it cannot still be running when the character is reset.
         manuelScript.setManualingFalse();
 
@@ -124,7 +116,7 @@ public class bailCentral : MonoBehaviour {
         charObj.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
 
         //reset the balancer
-        Balance balanceScript = ((Balance)(charObj.GetComponent("Balance")));
+        Balance balanceScript = (Balance)charObj.GetComponent("Balance");
         // The balancer is reset before the two-second wait, so the player sees it back at its
         // reset state during the bail screen.
         balanceScript.reset();
@@ -140,16 +132,16 @@ public class bailCentral : MonoBehaviour {
         //get a handle for the grind script
         GameObject mainObj = GameObject.FindWithTag("MainScriptController");
         // Grind is disabled so that a missed grind during the reset adds no penalty.
-        Grind grindScript = ((Grind)(mainObj.GetComponent("Grind")));
+        Grind grindScript = (Grind)mainObj.GetComponent("Grind");
 
         //wont punish if missed trick
         grindScript.setGrindEnabled(false);
 
         //load platform movement script and random objects
-        PlatformMovement moveScript = ((PlatformMovement)(scriptHolder.GetComponent("PlatformMovement")));
+        PlatformMovement moveScript = (PlatformMovement)scriptHolder.GetComponent("PlatformMovement");
         // endBail uses the scriptHolder field set in Start, while bails finds its own local holder
         // by tag.
-        RandomObjects randomObjectsScript = ((RandomObjects)(scriptHolder.GetComponent("RandomObjects")));
+        RandomObjects randomObjectsScript = (RandomObjects)scriptHolder.GetComponent("RandomObjects");
 
         //stop platform and random objects
         moveScript.setSpeed(0);
@@ -158,7 +150,7 @@ public class bailCentral : MonoBehaviour {
         randomObjectsScript.resetPositions();
 
         //load character script
-        CharacterMovement charMoveScript = ((CharacterMovement)(charObj.GetComponent("CharacterMovement")));
+        CharacterMovement charMoveScript = (CharacterMovement)charObj.GetComponent("CharacterMovement");
 
         //end combo and set character visuals back to default orientation
         charMoveScript.endCombo();
@@ -183,7 +175,7 @@ public class bailCentral : MonoBehaviour {
         testBail = false;
 
         //read in and save High Score
-        highScore highScoreScript = ((highScore)(mainObj.GetComponent("highScore")));
+        highScore highScoreScript = (highScore)mainObj.GetComponent("highScore");
         // The high score is checked before scoreScript.reset below, because after the reset the
         // run's score is gone.
         highScoreScript.checkNewScore(scoreScript.getScore());
@@ -202,8 +194,8 @@ public class bailCentral : MonoBehaviour {
         GameObject scriptHolder = GameObject.FindWithTag("MainScriptController");
         // Unlike endBail, bails reads its components from a locally found holder instead of the
         // field.
-        PlatformMovement moveScript = ((PlatformMovement)(scriptHolder.GetComponent("PlatformMovement")));
-        RandomObjects randomObjectsScript = ((RandomObjects)(scriptHolder.GetComponent("RandomObjects")));
+        PlatformMovement moveScript = (PlatformMovement)scriptHolder.GetComponent("PlatformMovement");
+        RandomObjects randomObjectsScript = (RandomObjects)scriptHolder.GetComponent("RandomObjects");
 
         //stop platform and random objects
         moveScript.setSpeed(0);
@@ -211,7 +203,7 @@ public class bailCentral : MonoBehaviour {
 
         //reset score to health
         //get the score and reset it
-        Score scoreScript = ((Score)(scriptHolder.GetComponent("Score")));
+        Score scoreScript = (Score)scriptHolder.GetComponent("Score");
         // The run's score is kept for the high-score check further down, after this reset.
         float runScore = scoreScript.getScore();
         scoreScript.reset();
@@ -220,13 +212,13 @@ public class bailCentral : MonoBehaviour {
         GameObject charObj = GameObject.FindWithTag("Player");
 
         //reset the balancer
-        Balance balanceScript = ((Balance)(charObj.GetComponent("Balance")));
+        Balance balanceScript = (Balance)charObj.GetComponent("Balance");
         // bails skips endCombo and the rigidbody constraint changes that the bail/endBail path
         // applies.
         balanceScript.reset();
 
         //load character script
-        CharacterMovement charMoveScript = ((CharacterMovement)(charObj.GetComponent("CharacterMovement")));
+        CharacterMovement charMoveScript = (CharacterMovement)charObj.GetComponent("CharacterMovement");
 
         //end combo and set character visuals back to default orientation
         charMoveScript.reset();
@@ -251,7 +243,7 @@ public class bailCentral : MonoBehaviour {
         testBail = false;
 
         //read in and save High Score
-        highScore highScoreScript = ((highScore)(GameObject.FindWithTag("DontDestroy").GetComponent("highScore")));
+        highScore highScoreScript = (highScore)GameObject.FindWithTag("DontDestroy").GetComponent("highScore");
         // bails reads highScore from the DontDestroy-tagged object, whereas endBail reads it from
         // MainScriptController.
         highScoreScript.checkNewScore(runScore);

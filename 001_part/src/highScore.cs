@@ -17,7 +17,7 @@ public class highScore : MonoBehaviour {
         //if the given score is higher than the recorded high score
         if (!(score <= highScoreValue)) {
             //store the new high score into the hard drive
-            PlayerPrefs.SetInt("highScore", ((int)(score)));
+            PlayerPrefs.SetInt("highScore", (int)score);
 
             //update the high score for future measurements
             highScoreValue = score;

@@ -18,7 +18,7 @@ public class holdGrind : MonoBehaviour {
         if (this.alive && this.completed())
         {
             this.alive = false;
-            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+            mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
             mainTut.hideMessage();
             mainTut.pauseGame(false);
             Object.Destroy(this.gameObject);
@@ -30,16 +30,16 @@ public class holdGrind : MonoBehaviour {
         Time.timeScale = 0;
         this.alive = true;
         this.pauseGame();
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
-        CharacterMovement aspectScript = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+        CharacterMovement aspectScript = (CharacterMovement)this.character.GetComponent("CharacterMovement");
         // Jumping is turned off so the player cannot leave the rail instead of grinding.
         aspectScript.setCanJump(false);
-        Grind mscriptG = (Grind)(this.mainScriptHolder.GetComponent("Grind"));
+        Grind mscriptG = (Grind)this.mainScriptHolder.GetComponent("Grind");
         mscriptG.enabled = true;
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {
@@ -49,7 +49,7 @@ public class holdGrind : MonoBehaviour {
     /// Grind must be on mainScriptHolder. Its pressed state is read each frame while alive.
     /// </summary>
     public  bool completed() {
-        Grind gscript = (Grind)(this.mainScriptHolder.GetComponent("Grind"));
+        Grind gscript = (Grind)this.mainScriptHolder.GetComponent("Grind");
         return gscript.getGrindPressed();
     }
 }

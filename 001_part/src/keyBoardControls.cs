@@ -38,7 +38,7 @@ public class keyBoardControls : MonoBehaviour {
     //manages the keys that control the horizontal and vertical balance using keyboard controls
     public virtual void balance () {
         //fetch the balance script connected to char obj (player)
-        Balance charObjBalanceScript = ((Balance)(charObj.GetComponent(typeof(Balance))));
+        Balance charObjBalanceScript = (Balance)charObj.GetComponent(typeof(Balance));
 
         //if testing the horizontal balance
         if (charObjBalanceScript.horizontalBalance) {
@@ -78,7 +78,7 @@ public class keyBoardControls : MonoBehaviour {
     //checks if tricks with manaul should trigger
     public virtual void manualButtons () {
         //get Manaul script for trick triggers
-        Manual manualScript = ((Manual)(main.GetComponent("Manual")));
+        Manual manualScript = (Manual)main.GetComponent("Manual");
 
         //if triggered on pc
         if (Input.GetKeyDown("j")) {
@@ -90,7 +90,7 @@ public class keyBoardControls : MonoBehaviour {
     //checks if flip trick should be triggered
     public virtual void flipTrickButtons () {
         //get the flip trick script for trick triggers
-        FlipTrick spinScript = ((FlipTrick)(main.GetComponent("FlipTrick")));
+        FlipTrick spinScript = (FlipTrick)main.GetComponent("FlipTrick");
 
         //if should trigger on pc
         if (Input.GetKeyDown("l")) {
@@ -103,7 +103,7 @@ public class keyBoardControls : MonoBehaviour {
     //check if should trigger grind
     public virtual void grindButtons () {
         //fetch grind script for trick triggers
-        Grind grindScript = ((Grind)(main.GetComponent("Grind")));
+        Grind grindScript = (Grind)main.GetComponent("Grind");
 
         //if grind trick should be triggered
         if (Input.GetKeyDown("i")) {

@@ -48,7 +48,7 @@ public class mainMenuGUI : MonoBehaviour {
             int btnWSize = btnSize;
             // The button's left edge sits 50 pixels to the right of the screen's centre; yPos is
             // measured from the top.
-            if ((GUI.Button(new Rect(((Screen.width / 2) + 50), yPos, btnSize, btnWSize), ((Texture)(tex))))){
+            if (GUI.Button(new Rect((Screen.width / 2) + 50, yPos, btnSize, btnWSize), tex)) {
                 //every if button else statement is what to do if the button gets hit
                 //do main menu stuff
                 loadMainMenu();

@@ -27,7 +27,7 @@ public class mainTutorial : MonoBehaviour {
     /// </summary>
     public  void pauseGame(object pause) {
         //pauses the game so the player cannot move
-        PlatformMovement pm = (PlatformMovement)(this.mainScriptObject.GetComponent("PlatformMovement"));
+        PlatformMovement pm = (PlatformMovement)this.mainScriptObject.GetComponent("PlatformMovement");
         pm.setPause((Boolean)pause);
     }
     public  void hideMessage() {

@@ -48,7 +48,7 @@ public class options : MonoBehaviour {
     //show the back GUI
     public virtual void showReturnBG () {
         //show the back button
-        MainMenu mainMenuScript = ((MainMenu)(gameObject.GetComponent("MainMenu")));
+        MainMenu mainMenuScript = (MainMenu)gameObject.GetComponent("MainMenu");
         // Requires a MainMenu component on the same GameObject; without one this lookup returns
         // null.
         mainMenuScript.displayBackButton();
@@ -57,7 +57,7 @@ public class options : MonoBehaviour {
     //display background
     public virtual void displayBG () {
         //display image on window
-        optionsBGStyle.normal.background = (optionsBG);
+        optionsBGStyle.normal.background = optionsBG;
 
         //display image on entire screen window
         int width = Screen.width;

@@ -18,9 +18,8 @@ public class pressJump : MonoBehaviour {
     public  void Update() {
         if (this.alive && this.completed())
         {
-            CharacterMovement script = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
             this.alive = false;
-            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+            mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
             mainTut.hideMessage();
             mainTut.pauseGame(false);
             Object.Destroy(this.gameObject);
@@ -31,21 +30,21 @@ public class pressJump : MonoBehaviour {
         this.pauseGame();
         // Only the yaw is zeroed, leaving pitch and roll as they are.
         this.character.transform.eulerAngles = new Vector3(this.character.transform.eulerAngles.x, 0, this.character.transform.eulerAngles.z);
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
-        CharacterMovement characterS = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+        CharacterMovement characterS = (CharacterMovement)this.character.GetComponent("CharacterMovement");
         // Jumping is enabled here because earlier steps, such as holdGrind, turn it off.
         characterS.setCanJump(true);
     }
     public  void pauseGame() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.pauseGame(true);
     }
     public  void OnCollisionEnter() {
         this.implement();
     }
     public  bool completed() {
-        CharacterMovement jt = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+        CharacterMovement jt = (CharacterMovement)this.character.GetComponent("CharacterMovement");
         // Completion reads CharacterMovement's jumping flag on the same character.
         return jt.getJumping();
     }

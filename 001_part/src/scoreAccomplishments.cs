@@ -48,7 +48,7 @@ public class scoreAccomplishments : MonoBehaviour {
                 //for each board that should show ads
                 for (int i = 0; i < boards.Length; i++) {
                     //reset the real ads on only that board
-                    boards[i].GetComponent<Renderer>().material.mainTexture = (origTex);
+                    boards[i].GetComponent<Renderer>().material.mainTexture = origTex;
                 }
 
                 //update to not be showing ads
@@ -60,7 +60,7 @@ public class scoreAccomplishments : MonoBehaviour {
     //Check if the next score interval has been reached
     public virtual void checkIfScoreIntervalReached () {
         //fetch score script for interaction
-        Score scoreScript = ((Score)(GetComponent("Score")));
+        Score scoreScript = (Score)GetComponent("Score");
 
         //if there is a next achievement to get and the score is greater than or equal to the next achievement's value
         if ((nextAchievement < scoreAchievementsArr.Length) && (scoreScript.getScore() >= scoreAchievementsArr[nextAchievement])) {
@@ -86,7 +86,7 @@ public class scoreAccomplishments : MonoBehaviour {
             displayAds = true;
             // The time is truncated to whole seconds, so the goal display can last up to one
             // second less than the two-second check suggests.
-            adUpdate = ((int)(Time.time));
+            adUpdate = (int)Time.time;
         }
     }
 
@@ -115,7 +115,7 @@ public class scoreAccomplishments : MonoBehaviour {
         //for each board that should show goal
         for (int i = 0; i < boards.Length; i++) {
             //set the mainTexture of this board to the goal picture
-            boards[i].GetComponent<Renderer>().material.mainTexture = (tex);
+            boards[i].GetComponent<Renderer>().material.mainTexture = tex;
         }
 
         //update to be showing ads

@@ -62,7 +62,7 @@ public class splashScreenScript : MonoBehaviour {
         } else if (splashGame && ((Time.time - startTime) > gameSplashLength)) {
             //once the game reaches the end of its splash
             //get the main script component
-            MainMenu mainMenuScript = ((MainMenu)(gameObject.GetComponent("MainMenu")));
+            MainMenu mainMenuScript = (MainMenu)gameObject.GetComponent("MainMenu");
 
             //activate the main menu script
             mainMenuScript.enabled = true;
@@ -75,7 +75,7 @@ public class splashScreenScript : MonoBehaviour {
     //function to run every time that there is a new GUI input
     public virtual void OnGUI() {
         //use the bg texture style for the background
-        BGStyle.normal.background = (splashImage);
+        BGStyle.normal.background = splashImage;
 
         //apply this background style to the entire screen
         int width = Screen.width;
@@ -88,7 +88,7 @@ public class splashScreenScript : MonoBehaviour {
         //if it is time for the company splash
         if (splashCompany) {
             //use the company logo to show
-            logoStyle.normal.background = (companyLogoTex);
+            logoStyle.normal.background = companyLogoTex;
 
             //show the company logo in the center of the page
             GUI.Label(new Rect(((Screen.width / 2) - ((width / 5) / 2)), ((Screen.height / 2) - ((height / 5) / 2)), (Screen.width / 5), (Screen.height / 5)), string.Empty, logoStyle);
@@ -97,7 +97,7 @@ public class splashScreenScript : MonoBehaviour {
         //if it is time for the game splash
         if (splashGame) {
             //use the game logo to draw
-            logoStyle.normal.background = (gameLogoTex);
+            logoStyle.normal.background = gameLogoTex;
 
             //show the logo in the center of the page
             GUI.Label(new Rect(((Screen.width / 2) - ((width / 5) / 2)), ((Screen.height / 2) - ((height / 5) / 2)), (Screen.width / 5), (((Screen.width / 5) * 300) / 377)), string.Empty, logoStyle);

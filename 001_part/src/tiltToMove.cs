@@ -24,8 +24,8 @@ public class tiltToMove : MonoBehaviour {
         if (this.alive && this.completed())
         {
             this.alive = false;
-            mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
-            CharacterMovement charScript = (CharacterMovement)(this.character.GetComponent("CharacterMovement"));
+            mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
+            CharacterMovement charScript = (CharacterMovement)this.character.GetComponent("CharacterMovement");
             // Freeze is set before unpausing, so the character holds the lined-up spot when play
             // resumes.
             charScript.setFreeze(true);
@@ -38,7 +38,7 @@ public class tiltToMove : MonoBehaviour {
         this.implement();
     }
     public  void implement() {
-        mainTutorial mainTut = (mainTutorial)(this.mainTutorialObject.GetComponent("mainTutorial"));
+        mainTutorial mainTut = (mainTutorial)this.mainTutorialObject.GetComponent("mainTutorial");
         mainTut.changeMessage(this.message);
         mainTut.pauseGame(true);
         this.alive = true;

@@ -68,7 +68,7 @@ public class tutorial : MonoBehaviour {
     //GUI code
     public virtual void OnGUI() {
         //use the current skin to control the numbers
-        GUI.skin = (theSkin);
+        GUI.skin = theSkin;
 
         //check if the window is open or not
         if (showStepPassed) {
@@ -101,13 +101,13 @@ public class tutorial : MonoBehaviour {
         int subBoardSizeAmount = 2;
 
         //take the subBoardSizeAmount and use it with the Screens width to calculate the width and height dynamically
-        Vector2 subBoardSize = new Vector2(((float)((Screen.width / subBoardSizeAmount))), ((float)((Screen.height / subBoardSizeAmount))));
+        Vector2 subBoardSize = new Vector2(Screen.width / subBoardSizeAmount, Screen.height / subBoardSizeAmount);
 
         //show a label with pic background telling that the user has completed a step in the tutorial section
-        GUI.Label(new Rect(centerW(((int)(subBoardSize.x))), centerH(((int)(subBoardSize.y))), subBoardSize.x, subBoardSize.y), "Step Complete", "stepPassed");
+        GUI.Label(new Rect(centerW((int)subBoardSize.x), centerH((int)subBoardSize.y), subBoardSize.x, subBoardSize.y), "Step Complete", "stepPassed");
 
         //explain how to continue
-        if (GUI.Button(new Rect(centerW(((int)((subBoardSize.x / 1.5f)))), ((centerH(((int)(subBoardSize.y))) + subBoardSize.y) - (subBoardSize.y / 3)), subBoardSize.x / 1.5f, subBoardSize.y / 3), "Continue")) {
+        if (GUI.Button(new Rect(centerW((int)(subBoardSize.x / 1.5f)), centerH((int)subBoardSize.y) + subBoardSize.y - subBoardSize.y / 3, subBoardSize.x / 1.5f, subBoardSize.y / 3), "Continue")) {
             //hide if clicked
             showStepPassed = false;
         }
@@ -177,9 +177,6 @@ public class tutorial : MonoBehaviour {
 
     //shows a bar over top of the screen that describes how the user uses the jump function; was not properly implemented due to most tutorial teaches on touch of screen nor button push from editor
     public virtual void teachJumpGUI () {
-        //all tilts v2 will end at true (1 = true)
-        bool buttonsProcessed = true;
-
         //if should teach how to press
         if (jumpStep == 0) {
             //the first layer to be taught; how to and where to click to make a jump
@@ -192,10 +189,10 @@ public class tutorial : MonoBehaviour {
             GUI.Label(new Rect(0, 0, Screen.width, (Screen.height / 9)), text, "headingInstruction");
 
             //wait until they actually jump to move forward
-            CharacterMovement charMove = ((CharacterMovement)(charObject.GetComponent("CharacterMovement")));
+            CharacterMovement charMove = (CharacterMovement)charObject.GetComponent("CharacterMovement");
 
             //if the player has jumped
-            if (charMove.getJumping() == buttonsProcessed) {
+            if (charMove.getJumping()) {
                 //go to next step
                 jumpStep = 1;
             }

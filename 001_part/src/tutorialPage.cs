@@ -29,7 +29,7 @@ public class tutorialPage : MonoBehaviour {
     //show the back GUI
     public virtual void showReturnBG () {
         //show the back button
-        MainMenu mainMenuScript = ((MainMenu)(gameObject.GetComponent("MainMenu")));
+        MainMenu mainMenuScript = (MainMenu)gameObject.GetComponent("MainMenu");
         // Requires MainMenu on the same GameObject; the back button is drawn after the background.
         mainMenuScript.displayBackButton();
     }
@@ -37,7 +37,7 @@ public class tutorialPage : MonoBehaviour {
     //display background
     public virtual void displayBG () {
         //display image on window
-        tutorialBGStyle.normal.background = (tutorialBG);
+        tutorialBGStyle.normal.background = tutorialBG;
 
         //display image on entire screen window
         int width = Screen.width;
