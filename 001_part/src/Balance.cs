@@ -330,14 +330,12 @@ public class Balance : MonoBehaviour
 	public virtual void hVariation()
 	{
 		int rand = 25;
-		Vector3 zero = this.transform.position;
-		float zeroX = zero.x;
+		Vector3 start = this.transform.position;
 		Vector3 pos = this.transform.position;
-		pos.x = zeroX;
+		pos.x = start.x;
 		this.transform.position = pos;
-		float zeroY = zero.y;
 		pos = this.transform.position;
-		pos.y = zeroY;
+		pos.y = start.y;
 		this.transform.position = pos;
 		rand = UnityEngine.Random.Range(0, rand);
 		// Drift is pushed back toward the upright position; a z of exactly 0 counts as the
@@ -369,9 +367,9 @@ public class Balance : MonoBehaviour
 		// Moves a fraction Time.deltaTime*2 of the way toward the target, so at 30 fps about 0.067
 		// of val is applied per frame.
 		float vTrans = Mathf.Lerp(this.transform.eulerAngles.x, this.transform.eulerAngles.x + val, Time.deltaTime * 2);
-		Vector3 zero = this.transform.eulerAngles;
-		zero.x = vTrans;
-		this.transform.eulerAngles = zero;
+		Vector3 angles = this.transform.eulerAngles;
+		angles.x = vTrans;
+		this.transform.eulerAngles = angles;
 	}
 
 	public virtual void vVariation()
@@ -383,9 +381,9 @@ public class Balance : MonoBehaviour
 			rand *= -1;
 		}
 		float vTrans = Mathf.Lerp(this.transform.eulerAngles.x, this.transform.eulerAngles.x + rand + this.vAccel() * -4000, Time.deltaTime * 2);
-		Vector3 zero = this.transform.eulerAngles;
-		zero.x = vTrans;
-		this.transform.eulerAngles = zero;
+		Vector3 angles = this.transform.eulerAngles;
+		angles.x = vTrans;
+		this.transform.eulerAngles = angles;
 	}
 
 	public virtual void bail(int direction)

@@ -32,7 +32,7 @@ public class ManualBalance : MonoBehaviour {
             if ((angle > 180) && (angle < 340)) this.character.transform.RotateAround(this.hPivot.transform.position, Vector3.right, 1);
             // z is locked to startPos every frame, so the character cannot travel along the rail
             // during this step.
-            this.character.transform.position = new Vector3((this.character.transform.position.x), (this.character.transform.position.y), this.startPos.transform.position.z);
+            this.character.transform.position = new Vector3(this.character.transform.position.x, this.character.transform.position.y, this.startPos.transform.position.z);
             // Done once pitch is strictly between 1 and 30 degrees. The trigger object is then
             // destroyed so it cannot fire again.
             if (this.completed())

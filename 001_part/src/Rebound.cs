@@ -59,18 +59,18 @@ public class Rebound : MonoBehaviour {
 			//canceling the position if its going to be too far off the rail
 			if(hit.gameObject.transform.position.x + playerCompensation + reboundPosition > maxRailPosition) {
 				//too close to one end
-				hit.gameObject.transform.position = new Vector3(maxRailPosition, (hit.gameObject.transform.position.y), (hit.gameObject.transform.position.z));
+				hit.gameObject.transform.position = new Vector3(maxRailPosition, hit.gameObject.transform.position.y, hit.gameObject.transform.position.z);
 
 			} else if (hit.gameObject.transform.position.x + playerCompensation + reboundPosition < minRailPosition) {
 
 				//too close the other end
-				hit.gameObject.transform.position = new Vector3(minRailPosition, (hit.gameObject.transform.position.y), (hit.gameObject.transform.position.z));
+				hit.gameObject.transform.position = new Vector3(minRailPosition, hit.gameObject.transform.position.y, hit.gameObject.transform.position.z);
 
 			} else {
 
 
 					//applies proper ammt of rebound
-				hit.gameObject.transform.position = new Vector3(hit.gameObject.transform.position.x + (playerCompensation + reboundPosition), (hit.gameObject.transform.position.y), (hit.gameObject.transform.position.z));
+				hit.gameObject.transform.position = new Vector3(hit.gameObject.transform.position.x + (playerCompensation + reboundPosition), hit.gameObject.transform.position.y, hit.gameObject.transform.position.z);
 			}
 		}
 	}

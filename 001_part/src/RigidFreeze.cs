@@ -17,7 +17,7 @@ public class RigidFreeze : MonoBehaviour {
 	public  void Update () {
 
         //just keeps the sky in position by keeping the cam
-        transform.position = origPos + (GameObject.FindGameObjectWithTag("Character")).transform.position;
+        transform.position = origPos + GameObject.FindGameObjectWithTag("Character").transform.position;
 	
 	}
 

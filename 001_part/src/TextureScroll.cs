@@ -23,6 +23,6 @@ public class TextureScroll : MonoBehaviour {
         int uIndex = index % this.uvAnimationTileX;
         int vIndex = index / this.uvAnimationTileX;
         Vector2 offset = new Vector2((uIndex * size.x), 1.0f - size.y - (vIndex * size.y));
-        (GetComponent<Renderer>()).material.SetTextureOffset("_MainTex", offset);
+        GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
     }
 }

@@ -47,7 +47,7 @@ public class keyBoardControls : MonoBehaviour {
                 //activate the rotation and make all other balance scripts (mobile) be affected; true
                 charObjBalanceScript.HexternalRotate(200);
                 // This log prints horizontalBalance even in the vertical branch below.
-                Debug.Log(("asdf" + charObjBalanceScript.horizontalBalance));
+                Debug.Log("asdf" + charObjBalanceScript.horizontalBalance);
             }
 
             //if D pressed, lean right
@@ -64,7 +64,7 @@ public class keyBoardControls : MonoBehaviour {
                 //activate the rotation and make all other balance scripts (mobile) be affected; true
                 charObjBalanceScript.VexternalRotate(200);
                 // This line logs the horizontal flag, not the vertical one.
-                Debug.Log(("asdf" + charObjBalanceScript.horizontalBalance));
+                Debug.Log("asdf" + charObjBalanceScript.horizontalBalance);
             }
 
             //if S pressed, lean backwards

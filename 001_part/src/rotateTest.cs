@@ -13,7 +13,7 @@ public class rotateTest : MonoBehaviour {
     //Update is called once per frame
     public virtual void Update() {
         //rotate the game object around the rotate point 20 degrees every second
-        transform.RotateAround(rotatePoint.transform.position, Vector3.forward, ((20 * Time.deltaTime)));
+        transform.RotateAround(rotatePoint.transform.position, Vector3.forward, 20 * Time.deltaTime);
     }
 
     //Run only once
