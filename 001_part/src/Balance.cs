@@ -151,12 +151,17 @@ public class Balance : MonoBehaviour
 
 	public virtual void setHBalance(bool balSet)
 	{
+		bool wasBalancing = this.horizontalBalance;
 		this.horizontalBalance = balSet;
 		// startLeft is recorded even when balance is being turned off.
 		this.startLeft = this.transform.position.x;
 		if (balSet)
 		{
-			this.calibrate();
+			// Recalibrates only when horizontal balance is being switched on, not on every frame of a grind.
+			if (!wasBalancing)
+			{
+				this.calibrate();
+			}
 			this.startHeight = this.transform.position.y;
 		}
 	}

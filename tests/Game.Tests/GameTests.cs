@@ -220,6 +220,10 @@ public class GameTests
 		float roll = Play.Shown("SkaterModel", "euler", 0);
 		Play.Do("wait 0.2");
 		Assert.InRange((Play.Shown("SkaterModel", "euler", 0) - roll + 360) % 360, 0, 9.7f);
+		// A tilt after the rider meets the rail leans it well past that drift.
+		roll = Play.Shown("SkaterModel", "euler", 0);
+		Play.Do("tilt 0.4 0", "wait 0.2");
+		Assert.InRange((Play.Shown("SkaterModel", "euler", 0) - roll + 360) % 360, 15, 180);
 	}
 
 	[Fact]
