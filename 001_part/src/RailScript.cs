@@ -77,8 +77,6 @@ public class RailScript : MonoBehaviour {
 						theCollision.gameObject.transform.eulerAngles = angles;
 						Vector3 position = theCollision.gameObject.transform.position;
 						position.y = leftAttachPoint.transform.position.y;
-						theCollision.gameObject.transform.position = position;
-						position = theCollision.gameObject.transform.position;
 						position.x = leftAttachPoint.transform.position.x;
 						theCollision.gameObject.transform.position = position;
 						leftAnim();
@@ -89,8 +87,6 @@ public class RailScript : MonoBehaviour {
 						theCollision.gameObject.transform.eulerAngles = angles;
 						Vector3 position = theCollision.gameObject.transform.position;
 						position.y = rightAttachPoint.transform.position.y;
-						theCollision.gameObject.transform.position = position;
-						position = theCollision.gameObject.transform.position;
 						position.x = rightAttachPoint.transform.position.x;
 						theCollision.gameObject.transform.position = position;
 						rightAnim();
